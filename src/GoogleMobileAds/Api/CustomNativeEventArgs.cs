@@ -1,0 +1,13 @@
+using System;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Hands the loaded custom native ad to event handlers.
+    /// </summary>
+    public class CustomNativeEventArgs : EventArgs
+    {
+        public CustomNativeTemplateAd nativeAd { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty marker component. Having it on a GameObject is all it carries.
+/// </summary>
+public class T4MPartSC : MonoBehaviour
+{
+}
