@@ -126,6 +126,13 @@ public class AdsManager : MonoBehaviour
             }
 
             MobileAds.Initialize(Admob_app_Id);
+            InitializeBanner();
+            InitializeBanner1();
+            InitializeBanner2();
+            InitializeBannerMedium();
+            InitializeAdmobInterstitial();
+            RequestRewardBasedVideo();
+            InitializeUnityadd();
             
 
         }

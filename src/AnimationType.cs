@@ -1,0 +1,10 @@
+public enum AnimationType {
+	Idle,
+	Walk,
+	Run,
+	Crouch,
+	Jump,
+	Shoot,
+	Reload,
+	Die
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class GUIEvents : MonoBehaviour {
+
+	public static bool SwitchGamePadOn;
+
+	public void Climb () {
+		CameraClimber.climbNow = true;
+	}
+}

@@ -1,0 +1,10 @@
+public enum GameStatus {
+	defaultStatus,
+	Resume,
+	Delay,
+	Playing,
+	Pause,
+	Restart,
+	Failed,
+	Clear
+}

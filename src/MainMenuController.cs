@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MainMenuController : MonoBehaviour {
+
+	public static string PreviousScene;
+}

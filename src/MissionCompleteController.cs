@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MissionCompleteController : MonoBehaviour {
+
+	public static bool PlayRateChk;
+}

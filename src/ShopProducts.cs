@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class ShopProducts : MonoBehaviour {
+
+	public Product[] upgrades;
+	public int maxLevels;
+}

@@ -1,0 +1,12 @@
+// Replacement for the commando kit's pickup item, used as the bomb kit (third-party asset).
+using UnityEngine;
+
+public class DrinkPickup : MonoBehaviour {
+
+	public static bool canPlaceBomb;
+
+	void PickUpItem () {
+		canPlaceBomb = true;
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,210 @@
+// Stand-in for Unity's runtime services (engine stand-in): time, input, application, screen, PlayerPrefs, console, coroutines.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public static float time { get; internal set; }
+		public static float deltaTime { get; internal set; }
+		public static float unscaledDeltaTime { get; internal set; }
+		public static float timeScale = 1;
+		public static float fixedDeltaTime = 0.02f;
+		internal static float levelLoadTime;
+		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
+		public static int frameCount { get; internal set; }
+	}
+
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+
+	public struct Touch
+	{
+		public int fingerId { get; set; }
+		public Vector2 position { get; set; }
+		public Vector2 deltaPosition { get; set; }
+		public TouchPhase phase { get; set; }
+		public int tapCount { get; set; }
+	}
+
+	public enum KeyCode
+	{
+		None, Backspace, Tab, Return, Escape, Space,
+		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
+		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
+		UpArrow, DownArrow, RightArrow, LeftArrow, Menu, Mouse0, Mouse1, Mouse2
+	}
+
+	public static class Input
+	{
+		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+		internal static readonly Dictionary<string, bool> buttons = new Dictionary<string, bool>();
+		internal static readonly HashSet<string> buttonsDown = new HashSet<string>();
+		internal static Touch[] touchList = new Touch[0];
+		internal static bool mouseDown, mouseHeld, mouseUp;
+		internal static string[] joystickNames = new string[0];
+
+		public static Vector3 acceleration { get; internal set; }
+		public static Vector3 mousePosition { get; internal set; }
+		public static Touch[] touches { get { return touchList.ToArray(); } }
+		public static int touchCount { get { return touchList.Length; } }
+		public static Touch GetTouch(int index) { return touchList[index]; }
+
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key) || key == KeyCode.Mouse0 && mouseDown; }
+		public static bool GetKey(KeyCode key) { return GetKeyDown(key) || key == KeyCode.Mouse0 && mouseHeld; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
+		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0; }
+		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
+		public static bool GetButton(string buttonName) { bool b; return buttons.TryGetValue(buttonName, out b) && b; }
+		public static bool GetButtonDown(string buttonName) { return buttonsDown.Contains(buttonName); }
+		public static string[] GetJoystickNames() { return joystickNames.ToArray(); }
+	}
+
+	public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, Repaint, Layout }
+
+	public class Event
+	{
+		public static Event current { get; internal set; }
+		public EventType type = EventType.Repaint;
+		public KeyCode keyCode;
+		public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
+	}
+
+	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+
+	public class AsyncOperation : YieldInstruction
+	{
+		internal int framesLeft = 10;
+		public float progress { get; internal set; }
+		public bool isDone { get; internal set; }
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
+		public static string identifier { get { return "com.game.app"; } }
+		public static string productName { get { return "Game"; } }
+		public static int loadedLevel { get { return Host.current.index; } }
+		public static string loadedLevelName { get { return Host.current.name; } }
+
+		public static void LoadLevel(int index) { Host.RequestLevel(Host.SceneAt(index), null); }
+		public static void LoadLevel(string name) { Host.RequestLevel(Host.SceneNamed(name), null); }
+		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLevel(Host.SceneAt(index), new AsyncOperation()); }
+		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLevel(Host.SceneNamed(name), new AsyncOperation()); }
+		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
+		public static void Quit() { Host.Quit(); }
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+		public const int SystemSetting = -2;
+	}
+
+	public static class Screen
+	{
+		public static int width { get { return 1920; } }
+		public static int height { get { return 1080; } }
+		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, object> prefs;
+
+		static string Path { get { return Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "PlayerPrefs.txt"; } }
+
+		// one "key<TAB>type<TAB>value" a line; type i, f or s
+		static Dictionary<string, object> Prefs {
+			get {
+				if (prefs == null) {
+					prefs = new Dictionary<string, object>();
+					if (File.Exists(Path))
+						foreach (string line in File.ReadAllLines(Path)) {
+							string[] p = line.Split(new[] { '\t' }, 3);
+							if (p.Length == 3)
+								prefs[p[0]] = p[1] == "i" ? int.Parse(p[2], CultureInfo.InvariantCulture)
+									: p[1] == "f" ? (object)float.Parse(p[2], CultureInfo.InvariantCulture) : p[2].Replace("\\n", "\n");
+						}
+				}
+				return prefs;
+			}
+		}
+
+		static T Get<T>(string key, T defaultValue) {
+			object v;
+			return Prefs.TryGetValue(key, out v) && v is T ? (T)v : defaultValue;
+		}
+
+		public static int GetInt(string key) { return Get(key, 0); }
+		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
+		public static float GetFloat(string key) { return Get(key, 0f); }
+		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
+		public static string GetString(string key) { return Get(key, ""); }
+		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
+		public static void SetInt(string key, int value) { Prefs[key] = value; }
+		public static void SetFloat(string key, float value) { Prefs[key] = value; }
+		public static void SetString(string key, string value) { Prefs[key] = value; }
+		public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
+		public static void DeleteKey(string key) { Prefs.Remove(key); }
+		public static void DeleteAll() { Prefs.Clear(); }
+
+		public static void Save() {
+			File.WriteAllLines(Path, Prefs.Select(p => p.Key + "\t" + (p.Value is int ? "i" : p.Value is float ? "f" : "s") + "\t"
+				+ (p.Value is float ? ((float)p.Value).ToString("R", CultureInfo.InvariantCulture)
+					: Convert.ToString(p.Value, CultureInfo.InvariantCulture).Replace("\n", "\\n"))));
+		}
+
+		// forget what is in memory, so that the next use reads the file again, as a new start of the game does
+		internal static void Reload() { prefs = null; }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogWarning(object message) { Console.WriteLine("Warning: " + message); }
+		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
+		public static void LogException(Exception exception, Object context) { LogException(exception); }
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public class YieldInstruction { }
+
+	public sealed class WaitForSeconds : YieldInstruction
+	{
+		internal float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal MonoBehaviour owner;
+		internal string methodName;
+		internal readonly Stack<System.Collections.IEnumerator> stack = new Stack<System.Collections.IEnumerator>();
+		internal float resumeAt;
+		internal int started;
+		internal object waitFor;
+		internal bool done;
+	}
+
+	public sealed class HideInInspector : Attribute { }
+
+	public sealed class SerializeField : Attribute { }
+}
+
+namespace UnityEngine.SceneManagement
+{
+}
