@@ -1,0 +1,41 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts a new host with the example's scenes and empty PlayerPrefs kept in a file of its own.
+public abstract class HostTest : IDisposable
+{
+	protected HostTest()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
+		Host.Reset();
+		PlayerPrefs.DeleteAll();
+		Scenes.Register();
+	}
+
+	public void Dispose()
+	{
+		Host.Reset();
+	}
+
+	// loads a scene as the example's load command does
+	protected static void Load(string scene)
+	{
+		Application.LoadLevel(scene);
+		Host.Frame();
+	}
+
+	// a command of the example, as a player types it
+	protected static void Do(string command)
+	{
+		Program.Run(command.Split(' '));
+	}
+
+	protected static T Find<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+}
