@@ -25,13 +25,13 @@ public static partial class Scenes
 		return art;
 	}
 
-	static GameObject At(GameObject go, float x, float y, float z)
+	static GameObject LevelAt(GameObject go, float x, float y, float z)
 	{
 		go.transform.position = new Vector3(x, y, z);
 		return go;
 	}
 
-	static T Trigger<T>(GameObject go, float radius) where T : Collider
+	static T LevelTrigger<T>(GameObject go, float radius) where T : Collider
 	{
 		T c = go.AddComponent<T>();
 		c.isTrigger = true;
@@ -108,16 +108,17 @@ public static partial class Scenes
 		intro.player = player;
 		intro.playerCamera = camera;
 		intro.knifeWeapon = pw.weaponOrder[1].GetComponent<WeaponBehavior>();
-		intro.knife = At(Obj("Knife"), 2, 1, 6);
+		intro.knife = LevelAt(Obj("KnifePickup"), 2, 1, 6);
 		pickUpButton knifeIcon = Obj<pickUpButton>("KnifeIcon", intro.knife);
 		knifeIcon.playerCamera = cam.transform;
-		Trigger<SphereCollider>(Obj("Button", knifeIcon.gameObject), 0.3f);
+		LevelTrigger<SphereCollider>(Obj("Button", knifeIcon.gameObject), 0.3f);
 		StartScenceManager starter = Obj<StartScenceManager>("StartScenceManager");
 
 		// the HUD: play controls, health and armour, joysticks, dialogs, shop, map
 		GameObject hud = Obj("HUD");
 		GUIUpdatePlayMode gui = hud.AddComponent<GUIUpdatePlayMode>();
 		HealthScript health = hud.AddComponent<HealthScript>();
+		hud.AddComponent<PlayerControlsSwitch>();
 		GameObject play = Obj("PlayDialog", hud);
 		gui.btn_zoom = Obj<Button>("ZoomButton", play);
 		gui.btn_reload = Obj<Button>("ReloadButton", play);
@@ -172,6 +173,7 @@ public static partial class Scenes
 		shopLock.upgrades = Panel("Upgrades", shop, false);
 		shopLock.itemsSprite = LevelArt("ShopItemsTab")[0];
 		shopLock.upgradesSprite = LevelArt("ShopUpgradesTab")[0];
+		shopLock.shopBG.sprite = shopLock.itemsSprite;
 		shopLock.upgradesPrice = new Text[upgrades.Length];
 		for (int i = 0; i < upgrades.Length; i++) {
 			products.upgrades[i] = new Product { productName = upgrades[i], productPrice = prices[i] };
@@ -196,14 +198,14 @@ public static partial class Scenes
 		InventoryCommando inventory = Obj<InventoryCommando>("Inventory");
 
 		// the mission: the level end trigger, with what each Mission_N coroutine waits for
-		MissionCompletionHandler mission = At(Obj("LevelEnd"), 0, 1.5f, 30).AddComponent<MissionCompletionHandler>();
+		MissionCompletionHandler mission = LevelAt(Obj("LevelEnd"), 0, 1.5f, 30).AddComponent<MissionCompletionHandler>();
 		mission.levelCounter = n;
 		mission.trigger = true;
 		mission.missionStartInst = new Instruction { instructionID = "mission_" + n };
 		mission.missionCompleteInst = new Instruction { instructionID = "mission_complete" };
-		Trigger<CapsuleCollider>(mission.gameObject, 3).enabled = n != 4 && n != 5;
-		mission.levelEnd = At(Obj("LevelEndMarker"), 0, 1, 30);
-		At(Obj("Beacon", mission.levelEnd), 0, 4, 30).AddComponent<ParticleRenderer>();
+		LevelTrigger<CapsuleCollider>(mission.gameObject, 3).enabled = n != 4 && n != 5;
+		mission.levelEnd = LevelAt(Obj("LevelEndMarker"), 0, 1, 30);
+		LevelAt(Obj("Beacon", mission.levelEnd), 0, 4, 30).AddComponent<ParticleRenderer>();
 		mission.levelEnd.transform.GetChild(0).gameObject.AddComponent<IndicatorDistance>();
 		mission.levelEnd.SetActive(n != 4 && n != 5);
 
@@ -215,51 +217,51 @@ public static partial class Scenes
 		enemies.enemies = new GameObject[3];
 		float[] ex = { 12, -15, 0 }, ez = { 20, 45, 100 };
 		for (int i = 0; i < 3; i++) {
-			GameObject enemy = At(Obj("Enemy" + (i + 1), enemyGroup), ex[i], 0, ez[i]);
-			Obj<EnemyAI>("Soldier", enemy).Player = player.transform;
+			GameObject enemy = LevelAt(Obj("Enemy" + (i + 1), enemyGroup), ex[i], 0, ez[i]);
+			Obj<EnemyAI>("Soldier" + (i + 1), enemy).Player = player.transform;
 			Obj<SpriteRenderer>("Marker", enemy).gameObject.AddComponent<IndicatorDistance>();
 			enemies.enemies[i] = enemy;
 		}
 		PatrolBehavior patrol = enemies.enemies[1].AddComponent<PatrolBehavior>();
-		patrol.patrolPoints = new[] { At(Obj("PatrolPoint1"), -15, 0, 45).transform, At(Obj("PatrolPoint2"), -15, 0, 60).transform };
+		patrol.patrolPoints = new[] { LevelAt(Obj("PatrolPoint1"), -15, 0, 45).transform, LevelAt(Obj("PatrolPoint2"), -15, 0, 60).transform };
 		patrol.delayAtPatrolPointMin = 1;
 		patrol.delayAtPatrolPointMax = 2;
 		mission.Enemies = enemies.enemies;
 		GameObject cover = Obj("Points", Obj<EnemiesCoverPointsManager>("CoverPoints").gameObject);
 		for (int i = 0; i < 2; i++) {
-			GameObject point = At(Obj("Cover" + (i + 1), cover), i == 0 ? 10 : -10, 0, 35 + 15 * i);
+			GameObject point = LevelAt(Obj("Cover" + (i + 1), cover), i == 0 ? 10 : -10, 0, 35 + 15 * i);
 			LookAtTarget aim = point.AddComponent<LookAtTarget>();
 			aim.target = new Transform[0];
 			aim.enabled = false;
-			At(Obj("Safe", point), point.transform.position.x, 0, point.transform.position.z + 1);
-			At(Obj("Fire", point), point.transform.position.x, 0, point.transform.position.z - 1);
+			LevelAt(Obj("Safe", point), point.transform.position.x, 0, point.transform.position.z + 1);
+			LevelAt(Obj("Fire", point), point.transform.position.x, 0, point.transform.position.z - 1);
 		}
 
 		// a ladder up to a ledge (its first child is the climbing camera) and a flight of stairs
 		GameObject ladder = Obj("Ladder");
-		CameraClimber climber = At(Obj("LadderCamera", ladder), 0, 1.6f, 15).AddComponent<CameraClimber>();
+		CameraClimber climber = LevelAt(Obj("LadderCamera", ladder), 0, 1.6f, 15).AddComponent<CameraClimber>();
 		climber.director = false;
 		climber.gameObject.AddComponent<Camera>().enabled = false;
 		climber.gameObject.AddComponent<Animator>();
-		climber.targetUp = At(Obj("LadderTopPoint", ladder), 0, 3, 18.5f).transform;
-		climber.targetDown = At(Obj("LadderBottomPoint", ladder), 0, 0, 13).transform;
+		climber.targetUp = LevelAt(Obj("LadderTopPoint", ladder), 0, 3, 18.5f).transform;
+		climber.targetDown = LevelAt(Obj("LadderBottomPoint", ladder), 0, 0, 13).transform;
 		for (int i = 0; i < 2; i++) {
-			CameraClimber end = At(Obj(i == 0 ? "LadderBottom" : "LadderTop", ladder), 0, 3 * i, 15 + 3 * i).AddComponent<CameraClimber>();
+			CameraClimber end = LevelAt(Obj(i == 0 ? "LadderBottom" : "LadderTop", ladder), 0, 3 * i, 15 + 3 * i).AddComponent<CameraClimber>();
 			end.goUp = i == 0;
-			Trigger<SphereCollider>(end.gameObject, 1);
+			LevelTrigger<SphereCollider>(end.gameObject, 1);
 		}
-		Trigger<SphereCollider>(At(Obj("Stairs"), 0, 0, 22), 1.5f).gameObject.AddComponent<AutoClimbStairs>();
+		LevelTrigger<SphereCollider>(LevelAt(Obj("Stairs"), 0, 0, 22), 1.5f).gameObject.AddComponent<AutoClimbStairs>();
 
 		if (n == 5) {
 			// the bomb kit to pick up, the bombs to plant and their timer, started with the level
 			inventory.bomb = inventory.total = 2;
 			inventory.counter = inventory.gameObject.AddComponent<Text>();
-			GameObject kit = At(Obj("BombKit", null, "PickUp"), 0, 1, 10);
+			GameObject kit = LevelAt(Obj("BombKit", null, "PickUp"), 0, 1, 10);
 			kit.AddComponent<SphereCollider>();
 			kit.AddComponent<DrinkPickup>();
 			pickUpButton kitIcon = Obj<pickUpButton>("BombKitIcon", kit);
 			kitIcon.playerCamera = cam.transform;
-			Trigger<SphereCollider>(Obj("Button", kitIcon.gameObject), 0.3f);
+			LevelTrigger<SphereCollider>(Obj("Button", kitIcon.gameObject), 0.3f);
 			CountDown timer = Obj<CountDown>("BombTimer");
 			timer.minutClock = Obj<Slider>("Minutes", timer.gameObject);
 			timer.secondClock = Obj<Slider>("Seconds", timer.gameObject);
@@ -270,7 +272,7 @@ public static partial class Scenes
 		}
 		if (n == 6)
 			for (int i = 0; i < 3; i++)
-				At(Obj("Crate" + (i + 1), null, "cub"), 6 * i - 6, 0, 40).AddComponent<BoxCollider>();
+				LevelAt(Obj("Crate" + (i + 1), null, "cub"), 6 * i - 6, 0, 40).AddComponent<BoxCollider>();
 		if (n == 9) {
 			GameEndSceneManager end = Obj<GameEndSceneManager>("GameEndSceneManager");
 			end.endScene = Panel("EndScene", end.gameObject, false);

@@ -15,8 +15,8 @@ public static partial class Scenes
 			d.millitaryBase = Obj("millitaryBase", d.gameObject);
 		});
 
-		// the night menu: live view, level map, settings and quit panels, the loading screen kept by LevelController,
-		// the soldier rig the tutorial drives, and the fly-through, helicopter and shine decorations
+		// the night menu: its panels, the loading screen LevelController keeps, the soldier rig (pistol held) and the tutorial's
+		// steps (text, hand and OK grouped by child index: 7 touch, 8 gamepad), the fly-through camera and the decorations
 		Host.AddScene(1, "NightMenuScene", () => {
 			Ads();
 			Obj<MenuTimeScale>("MenuTimeScale");
@@ -36,7 +36,6 @@ public static partial class Scenes
 			m.soundOff = Obj<Button>("SoundOff", m.SettingsPanel).gameObject;
 			m.removeAds = Obj<Button>("RemoveAds", m.LiveView).gameObject;
 			m.VR_Ad_PopUp = Obj<Image>("VR_Ad_PopUp", m.LiveView).gameObject;
-			// the settings' backdrop shows with the settings panel, the map's description with the map
 			GameObject bg = Obj<Image>("SettingsBg", ui).gameObject;
 			GameObject description = Label("MapDescription", ui, "Select a mission").gameObject;
 			bg.SetActive(false);
@@ -53,7 +52,6 @@ public static partial class Scenes
 			Obj<LevelController>("LevelController").loadingSlider = m.LevelLoader;
 			Obj<GUIlevelManager>("GUIlevelManager");
 
-			// the soldier rig: player (input, walker, health) > mouse look > cameras > weapons (knife 0, pistol 1 held)
 			m.soldier = Panel("Soldier", null, false);
 			MenuTutorial t = Obj<MenuTutorial>("MenuTutorial");
 			t.player = Obj("Player", m.soldier).transform;
@@ -72,7 +70,6 @@ public static partial class Scenes
 			t.playerWeapons.currentWeapon = 1;
 			t.Knife.SetActive(false);
 
-			// the tutorial's canvas: 7 touch steps and 8 gamepad steps, each a text, a hand and an OK button, grouped by child index
 			GameObject tut = Panel("TutorialCanvas", null, false);
 			System.Func<string, int, GameObject> steps = (name, n) => {
 				GameObject p = Obj(name, tut);
@@ -96,7 +93,6 @@ public static partial class Scenes
 			foreach (GameObject go in new[] { t.Joystick, t.completeDialog, t.InterruptDialog, t.GamePadImage, t.axesBoxes })
 				go.SetActive(false);
 
-			// the fly-through camera over the waypoints, the Tiger easing in with its rotor spinning, a glowing marker, the animation demo
 			GameObject fly = Obj<Camera>("FlyCam", null, "MainCamera").gameObject;
 			fly.AddComponent<FlyCam>();
 			fly.transform.position = new Vector3(0, 20, -30);

@@ -52,8 +52,8 @@ public class DemoScene : MonoBehaviour
         if (currentValue >= 0)
         {
             // Back plays the clip at the current index first and only then steps the index down.
-            animName = anim[currentValue].name;
-            animat.AddClip(anim[currentValue], animName);
+            animName = anim[currentValue % anim.Length].name;
+            animat.AddClip(anim[currentValue % anim.Length], animName);
             animat.Play(animName);
             if (currentValue > 0)
             {

@@ -107,6 +107,7 @@ public class LevelControl : MonoBehaviour {
 	}
 
 	public void MapButton_Click(bool show) {
+		IndicatorDistance.isShowingMap = show;
 		if(show == true){
 			Map.SetActive(true);
 			InputControl.instance.lockControls = true;

@@ -153,12 +153,16 @@ namespace UnityEngine
 			Event.current = pressed != KeyCode.None ? new Event { type = EventType.KeyDown, keyCode = pressed } : new Event();
 			ForEachBehaviour("OnGUI");
 			Event.current = null;
+			DestroyDue();
+			LoadPendingLevel();
+			ClearFrameInput();
+		}
+
+		static void DestroyDue() {
 			foreach (var d in destroyQueue.Where(d => d.Value <= Time.time).ToList()) {
 				destroyQueue.Remove(d);
 				DestroyNow(d.Key);
 			}
-			LoadPendingLevel();
-			ClearFrameInput();
 		}
 
 		static void ClearFrameInput() {
@@ -219,6 +223,7 @@ namespace UnityEngine
 			}
 			foreach (MonoBehaviour mb in Behaviours())
 				Call(mb, "OnLevelWasLoaded", scene.index);
+			DestroyDue();
 		}
 
 		// builds objects as a scene file does: Awake and OnEnable come once all are in place
@@ -400,7 +405,7 @@ namespace UnityEngine
 		}
 
 		static bool Fits(Type type, object arg) {
-			return type.IsInstanceOfType(arg) || arg is IConvertible && type.IsPrimitive && arg.GetType().IsPrimitive;
+			return type.IsInstanceOfType(arg) || arg is IConvertible && (type.IsPrimitive || type.IsEnum) && arg.GetType().IsPrimitive;
 		}
 
 		static void Call(MonoBehaviour mb, string method, object arg = null) {
@@ -412,8 +417,9 @@ namespace UnityEngine
 		static void Invoke(MonoBehaviour mb, MethodInfo m, object arg) {
 			try {
 				ParameterInfo[] ps = m.GetParameters();
-				object result = m.Invoke(mb, ps.Length == 0 ? null
-					: new[] { ps[0].ParameterType.IsInstanceOfType(arg) ? arg : Convert.ChangeType(arg, ps[0].ParameterType) });
+				Type type = ps.Length == 0 ? null : ps[0].ParameterType;
+				object result = m.Invoke(mb, type == null ? null
+					: new[] { type.IsInstanceOfType(arg) ? arg : type.IsEnum ? Enum.ToObject(type, arg) : Convert.ChangeType(arg, type) });
 				IEnumerator routine = result as IEnumerator;
 				if (routine != null)
 					StartCoroutine(mb, routine, m.Name);
