@@ -39,6 +39,8 @@ public static class Program
 				Application.LoadLevel(index);
 			else
 				Application.LoadLevel(a[1]);
+			// the switch, then the new scene's first frame, where its scripts start
+			Host.Frame();
 			Host.Frame();
 			break;
 		case "call":

@@ -235,7 +235,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started, onEnableCalled;
-		public bool useGUILayout = true;
 
 		public static void print(object message) { Debug.Log(message); }
 
