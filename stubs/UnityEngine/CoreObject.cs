@@ -244,7 +244,6 @@ namespace UnityEngine
 		}
 		public void CancelInvoke() { Host.invokes.RemoveAll(i => i.owner == (object)this); }
 		public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.owner == (object)this && i.method == methodName); }
-		public bool IsInvoking(string methodName) { return Host.invokes.Any(i => i.owner == (object)this && i.method == methodName); }
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine, null); }
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -259,6 +258,5 @@ namespace UnityEngine
 		public void StopCoroutine(string methodName) { Host.coroutines.RemoveAll(c => c.owner == (object)this && c.methodName == methodName); }
 		public void StopCoroutine(IEnumerator routine) { Host.coroutines.RemoveAll(c => c.owner == (object)this && c.stack.Contains(routine)); }
 		public void StopCoroutine(Coroutine routine) { Host.coroutines.Remove(routine); }
-		public void StopAllCoroutines() { Host.coroutines.RemoveAll(c => c.owner == (object)this); }
 	}
 }

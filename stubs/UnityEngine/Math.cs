@@ -171,11 +171,6 @@ namespace UnityEngine
 			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
 
-		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegrees) {
-			float angle = Angle(from, to);
-			return angle < 1e-4f ? to : Slerp(from, to, Math.Min(1f, maxDegrees / angle));
-		}
-
 		public static float Angle(Quaternion a, Quaternion b) {
 			float d = Math.Min(Math.Abs(Dot(a, b)), 1f);
 			return (float)(2 * Math.Acos(d)) * Mathf.Rad2Deg;
@@ -193,7 +188,6 @@ namespace UnityEngine
 		public static Color blue { get { return new Color(0, 0, 1); } }
 		public static Color white { get { return new Color(1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
 		public static Color Lerp(Color x, Color y, float t) {
 			t = Mathf.Clamp01(t);
 			return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
