@@ -114,7 +114,7 @@ public static partial class Scenes
 		LevelTrigger<SphereCollider>(Obj("Button", knifeIcon.gameObject), 0.3f);
 		StartScenceManager starter = Obj<StartScenceManager>("StartScenceManager");
 
-		// the HUD: play controls, health and armour, joysticks, dialogs, shop, map
+		// the HUD: play controls, health and armour, a stick (the older touch stick in Level1), dialogs, shop, map
 		GameObject hud = Obj("HUD");
 		GUIUpdatePlayMode gui = hud.AddComponent<GUIUpdatePlayMode>();
 		HealthScript health = hud.AddComponent<HealthScript>();
@@ -153,12 +153,15 @@ public static partial class Scenes
 		control.HealthRecoveryDialog = health.HealthRecoveryPanel;
 		control.playDialog = play;
 		control.joystick = Obj("Joystick", hud);
-		joystickControls stick = control.joystick.AddComponent<joystickControls>();
-		stick.js = control.joystick.AddComponent<Joystick>();
-		stick.player = input;
-		JoystickControlsNew moveStick = Obj<JoystickControlsNew>("MovementJoystick", control.joystick);
-		moveStick.MovementJoystick = moveStick.gameObject.AddComponent<CNAbstractController>();
-		moveStick.inputControl = input;
+		if (n == 1) {
+			joystickControls stick = control.joystick.AddComponent<joystickControls>();
+			stick.js = control.joystick.AddComponent<Joystick>();
+			stick.player = input;
+		} else {
+			JoystickControlsNew moveStick = Obj<JoystickControlsNew>("MovementJoystick", control.joystick);
+			moveStick.MovementJoystick = moveStick.gameObject.AddComponent<CNAbstractController>();
+			moveStick.inputControl = input;
+		}
 		control.pauseDialog = Panel("PauseDialog", hud, false);
 		GameObject shop = Obj("Shop", control.pauseDialog);
 		ShopProducts products = shop.AddComponent<ShopProducts>();
@@ -261,6 +264,7 @@ public static partial class Scenes
 			kit.AddComponent<DrinkPickup>();
 			pickUpButton kitIcon = Obj<pickUpButton>("BombKitIcon", kit);
 			kitIcon.playerCamera = cam.transform;
+			kitIcon.transform.localPosition = Vector3.up;
 			LevelTrigger<SphereCollider>(Obj("Button", kitIcon.gameObject), 0.3f);
 			CountDown timer = Obj<CountDown>("BombTimer");
 			timer.minutClock = Obj<Slider>("Minutes", timer.gameObject);

@@ -530,6 +530,19 @@ public class LevelIntroTests : LevelTest
 	}
 
 	[Fact]
+	public void AnimationControllerSetsOnlyTheChosenBoolUnlessLocked()
+	{
+		Play(2, false);
+		Animator anim = Go("Soldier").GetComponent<Animator>();
+		Do("call Soldier UpdateAnimation 2");
+		Assert.True(anim.GetBool(((AnimationType)2).ToString()));
+		Assert.False(anim.GetBool(((AnimationType)1).ToString()));
+		Go("Soldier").GetComponent<AnimationController>().locked = true;
+		Do("call Soldier UpdateAnimation 1");
+		Assert.True(anim.GetBool(((AnimationType)2).ToString()));
+	}
+
+	[Fact]
 	public void KnifeLeftInTheLevelHidesOnceOwned()
 	{
 		SaveWeapon(1, true, 0, 35);
