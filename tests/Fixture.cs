@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -37,5 +38,30 @@ public abstract class HostTest : IDisposable
 	protected static T Find<T>(string name) where T : Component
 	{
 		return GameObject.Find(name).GetComponent<T>();
+	}
+
+	// the first object of that name, active or not
+	protected static GameObject Go(string name)
+	{
+		return Host.AllObjects().First(o => o.name == name);
+	}
+
+	protected static bool Shown(string name)
+	{
+		return Host.AllObjects().Any(o => o.name == name && o.activeInHierarchy);
+	}
+
+	// what the game printed (ads, analytics, links) while act ran
+	protected static string Out(Action act)
+	{
+		TextWriter console = Console.Out;
+		StringWriter w = new StringWriter();
+		Console.SetOut(w);
+		try {
+			act();
+		} finally {
+			Console.SetOut(console);
+		}
+		return w.ToString();
 	}
 }

@@ -26,16 +26,6 @@ public abstract class LevelTest : HostTest
 		Host.SetAxis("Vertical", 0);
 	}
 
-	protected static GameObject Go(string name)
-	{
-		return Host.AllObjects().First(o => o.name == name);
-	}
-
-	protected static bool Shown(string name)
-	{
-		return Host.AllObjects().Any(o => o.name == name && o.activeInHierarchy);
-	}
-
 	protected static string Text(string name)
 	{
 		return Go(name).GetComponent<Text>().text;
@@ -62,19 +52,6 @@ public abstract class LevelTest : HostTest
 		PlayerPrefs.SetInt("bulletsPerClip" + index, perClip);
 		PlayerPrefs.SetInt("bulletsToReload" + index, perClip);
 		PlayerPrefs.SetFloat("damage" + index, damage);
-	}
-
-	protected static string Out(Action act)
-	{
-		TextWriter console = Console.Out;
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try {
-			act();
-		} finally {
-			Console.SetOut(console);
-		}
-		return w.ToString();
 	}
 }
 

@@ -25,30 +25,6 @@ public abstract class MenuTest : HostTest, IDisposable
 		Load("NightMenuScene");
 		Host.Run(0.1f);
 	}
-
-	// what the game printed (ads, analytics, links) while act ran
-	protected static string Out(Action act)
-	{
-		TextWriter console = Console.Out;
-		StringWriter w = new StringWriter();
-		Console.SetOut(w);
-		try {
-			act();
-		} finally {
-			Console.SetOut(console);
-		}
-		return w.ToString();
-	}
-
-	protected static GameObject Go(string name)
-	{
-		return Host.AllObjects().First(o => o.name == name);
-	}
-
-	protected static bool Shown(string name)
-	{
-		return Go(name).activeInHierarchy;
-	}
 }
 
 public class MenuTests : MenuTest
