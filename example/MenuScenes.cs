@@ -100,7 +100,7 @@ public static partial class Scenes
 			for (int i = 0; i < 4; i++)
 				Obj("Waypoint" + i, wp).transform.position = new Vector3(i == 1 || i == 2 ? 60 : 0, 20, i < 2 ? 0 : 60);
 			t.menuObjs = new[] { ui, fly };
-			t.tutObjs = new[] { tut };
+			t.tutObjs = new[] { tut, t.NextBtn, t.NextBtnPad };
 			GameObject tiger = Obj<StartHeliAnim>("Tiger").gameObject;
 			tiger.transform.localPosition = new Vector3(0, 15, -3.64f);
 			TigerRotorRotation rotor = Obj<TigerRotorRotation>("TigerRotor", tiger);

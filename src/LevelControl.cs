@@ -379,7 +379,7 @@ public class LevelControl : MonoBehaviour {
 		}
 		// The scale from before the pause is kept, so a slowed scale of 0.5 comes back as 0.5 and
 		// not 1.
-		if(Time.timeScale > 0 && pause){
+		if(pause){
 			if(Time.timeScale > 0){
 				pausedTime = Time.timeScale;
 			}

@@ -135,7 +135,10 @@ public class LevelStatusTests : LevelTest
 		Time.timeScale = 0.5f;
 		Do("key Escape");
 		Assert.Equal(0, Time.timeScale);
-		Do("key Escape");
+		// a second pause, the video dialog over the pause menu, keeps the game paused and the slowed scale
+		Do("call LevelControl VideoDialog true");
+		Assert.Equal(0, Time.timeScale);
+		Do("call LevelControl VideoDialog false");
 		Assert.Equal(0.5f, Time.timeScale);
 	}
 
