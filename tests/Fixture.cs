@@ -11,7 +11,7 @@ public abstract class HostTest : IDisposable
 {
 	protected HostTest()
 	{
-		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs.txt"));
+		Environment.SetEnvironmentVariable("PLAYERPREFS", Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Environment.ProcessId + ".txt"));
 		Host.Reset();
 		PlayerPrefs.DeleteAll();
 		Scenes.Register();

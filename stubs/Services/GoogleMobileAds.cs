@@ -138,7 +138,7 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class RewardBasedVideoAd {
-		static readonly RewardBasedVideoAd instance = new RewardBasedVideoAd();
+		static RewardBasedVideoAd instance = new RewardBasedVideoAd();
 		public string adUnitId;
 		bool loaded;
 
@@ -155,6 +155,11 @@ namespace GoogleMobileAds.Api {
 		}
 
 		RewardBasedVideoAd() {
+		}
+
+		// a new start of the game: no ad loaded, no handlers
+		internal static void Reset() {
+			instance = new RewardBasedVideoAd();
 		}
 
 		public bool IsLoaded() {

@@ -85,6 +85,11 @@ namespace UnityEngine
 			AudioListener.volume = 1;
 			Physics.Reset();
 			PlayerPrefs.Reload();
+			Random.Reset();
+			// the services' stand-ins start anew too
+			GoogleMobileAds.Api.RewardBasedVideoAd.Reset();
+			UnityEngine.Advertisements.Advertisement.isInitialized = false;
+			Firebase.Analytics.FirebaseAnalytics.collectionEnabled = false;
 		}
 
 		// input for the next frame

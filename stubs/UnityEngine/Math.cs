@@ -266,7 +266,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		internal static void Reset() { rng = new System.Random(); }
+		// the host's reset gives the same sequence each time, so that a run can be repeated
+		internal static void Reset() { rng = new System.Random(0); }
 		public static float value { get { return (float)rng.NextDouble(); } }
 		public static float Range(float min, float max) { return min + (max - min) * (float)rng.NextDouble(); }
 		// max exclusive, as Unity's int overload
