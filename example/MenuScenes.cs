@@ -28,6 +28,7 @@ public static partial class Scenes
 			m.MapView = Panel("MapView", ui, false);
 			m.SettingsPanel = Panel("SettingsPanel", ui, false);
 			m.QuitPanel = Panel("QuitPanel", ui, false);
+			m.QuitPanel.AddComponent<CallSelectedAd>().action = CallSelectedAd.PerformThis.CallAdMobInterstitial;
 			foreach (GameObject p in new[] { m.LiveView, m.MapView, m.SettingsPanel, m.QuitPanel })
 				p.AddComponent<Image>();
 			m.musicOn = Obj<Button>("MusicOn", m.SettingsPanel).gameObject;
@@ -95,6 +96,7 @@ public static partial class Scenes
 
 			GameObject fly = Obj<Camera>("FlyCam", null, "MainCamera").gameObject;
 			fly.AddComponent<FlyCam>();
+			fly.AddComponent<RotationLerp>();
 			fly.transform.position = new Vector3(0, 20, -30);
 			GameObject wp = Obj<WaypointCam>("Waypoints").gameObject;
 			for (int i = 0; i < 4; i++)
@@ -122,7 +124,13 @@ public static partial class Scenes
 				Ads();
 				DontDestroy d = Obj<DontDestroy>("Env");
 				d.EnableEnvSwitching = false;
-				Panel(env, d.gameObject, false);
+				// the terrain tool's markers on the ground, a tree and a billboard
+				GameObject ground = Panel(env, d.gameObject, false);
+				ground.AddComponent<T4MPartSC>();
+				Obj<T4MPlantObjSC>("Tree", ground);
+				T4MBillBObjSC bill = Obj<T4MBillBObjSC>("Billboard", ground);
+				bill.Render = bill.gameObject.AddComponent<Renderer>();
+				bill.Transf = bill.transform;
 				Obj("Lights", d.gameObject);
 			});
 		}
