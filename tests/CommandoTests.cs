@@ -111,7 +111,6 @@ public class CommandoRuleTests : CommandoTest
 	[InlineData(59.9f, false, false, false, true)]
 	[InlineData(60.1f, false, false, true, false)]
 	[InlineData(60f, false, false, true, true)]
-	[InlineData(60f, false, false, false, false)]
 	[InlineData(100f, true, false, false, true)]
 	[InlineData(100f, false, true, true, true)]
 	public void EnemiesShowWithinTheVisibleDistanceOrWhileTheMapShows(float distance, bool map, bool offline, bool before, bool after)

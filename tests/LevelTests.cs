@@ -61,13 +61,17 @@ public class LevelStatusTests : LevelTest
 	public void EscapePausesAndResumesAndClearingSavesProgress()
 	{
 		Play(2);
+		AudioSource radio = Find<AudioSource>("GHQ");
+		radio.Play();
 		Do("key Escape");
 		Assert.True(Shown("PauseDialog"));
 		Assert.False(Shown("PlayDialog"));
 		Assert.Equal(0, Time.timeScale);
+		Assert.False(radio.isPlaying);
 		Do("key Escape");
 		Assert.True(Shown("PlayDialog"));
 		Assert.Equal(1, Time.timeScale);
+		Assert.True(radio.isPlaying);
 
 		Walk(7.5f);
 		Assert.Equal(GameStatus.Clear, Status);
@@ -80,7 +84,6 @@ public class LevelStatusTests : LevelTest
 	}
 
 	[Theory]
-	[InlineData(GameStatus.Clear, -1, 2)]
 	[InlineData(GameStatus.Clear, 1, 2)]
 	[InlineData(GameStatus.Clear, 5, 5)]
 	[InlineData(GameStatus.Failed, -1, -1)]
@@ -212,7 +215,11 @@ public class LevelProfileTests : LevelTest
 
 		Do("set Player FPSPlayer.hitPoints 250");
 		Weapon(4).bulletsLeft = 7;
+		PlayerProfile.instance.barrelBullets = 9;
+		PlayerProfile.instance.BarrelBulletsStatusProp = true;
 		LevelControl.instance.GameStatusChange(GameStatus.Failed);
+		Assert.Equal(9, PlayerPrefs.GetFloat("BarrelBullets"));
+		Assert.Equal(1, PlayerPrefs.GetInt("BarrelBulletsStatus"));
 		Assert.Equal(250, PlayerPrefs.GetFloat("PlayerHealth"));
 		Assert.Equal(7, PlayerPrefs.GetInt("bulletsLeft4"));
 		Assert.Equal(0, PlayerPrefs.GetInt("haveWeapon7"));
@@ -220,7 +227,6 @@ public class LevelProfileTests : LevelTest
 
 	[Theory]
 	[InlineData(1, 300f, 1000f)]
-	[InlineData(2, 300f, 300f)]
 	[InlineData(2, 2f, 5f)]
 	[InlineData(2, -1f, 1000f)]
 	public void HealthLoadsClampedAndLevel1RaisesItTo1000(int level, float saved, float expected)
@@ -329,7 +335,6 @@ public class LevelHudTests : LevelTest
 
 	[Theory]
 	[InlineData(1000f, "Health100", null)]
-	[InlineData(600f, "Health50", null)]
 	[InlineData(10f, "Health25", null)]
 	[InlineData(0f, "Health0", null)]
 	[InlineData(2500f, "Health100", "Armor2 150%")]

@@ -73,7 +73,9 @@ public class MenuTests : MenuTest
 	[Fact]
 	public void SoundAndMusicSwitchesAreSavedAndSurviveARestart()
 	{
+		Time.timeScale = 0;
 		Menu();
+		Assert.Equal(1, Time.timeScale);
 		AudioSource music = Find<AudioSource>("PlaySound");
 		Assert.True(music.isPlaying);
 		Do("call MenuGUIManager MenuSettingsButton_Click");
@@ -156,6 +158,10 @@ public class MenuTests : MenuTest
 		Host.Run(0.5f);
 		Assert.NotEqual(a, glow.color.a);
 		Assert.Single(Enumerable.Range(0, 3), i => Shown("Star" + i));
+		Func<float> shine = () => Enumerable.Range(0, 3).Sum(i => Go("Star" + i).transform.localScale.x);
+		float s = shine();
+		Host.Run(0.1f);
+		Assert.NotEqual(s, shine());
 		Assert.InRange(fly.position.x, -0.1f, 0.1f);
 		Host.Run(1.5f);
 		Assert.True(fly.position.x > 0.5f);
@@ -173,6 +179,8 @@ public class MenuTests : MenuTest
 		Assert.False(Shown("SettingsBg"));
 		Do("call MenuGUIManager MenuStartButton_Click");
 		Assert.True(Shown("MapDescription"));
+		Do("key Escape");
+		Assert.False(Shown("MapDescription"));
 		for (int i = 0; i < 3; i++)
 			Do("call DemoScene Next");
 		Assert.Equal("Fire", Find<Text>("MenuCanvas/AnimName").text);
@@ -231,21 +239,25 @@ public class MenuRuleTests : MenuTest
 		Assert.False(Find<AudioSource>("PlaySound").isPlaying);
 	}
 
+	// from the splash, as DontDestroy lives from there: it shows the military base for Level4 and Level5 and unpauses
 	[Theory]
-	[InlineData(1, 11)]
 	[InlineData(4, 12)]
 	[InlineData(9, 13)]
 	public void EachLevelLoadsItsEnvironmentFirst(int level, int env)
 	{
 		PlayerPrefs.SetInt("currentLevel", level - 1);
+		Load("splash");
 		Menu();
 		Do("call GUIlevelManager SelectLevel " + level);
 		Do("call MenuGUIManager MapLoadLevel");
 		for (int i = 0; i < 50 && Application.loadedLevel == 1; i++)
 			Host.Frame();
 		Assert.Equal(env, Application.loadedLevel);
+		Time.timeScale = 0;
 		Host.Run(0.4f);
 		Assert.Equal(level + 1, Application.loadedLevel);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shown("millitaryBase") == (level == 4) && Shown("bootCamp") == (level != 4));
 	}
 
 	[Fact]

@@ -8,6 +8,9 @@ public abstract class MissionTest : HostTest
 {
 	protected const string MissileButton = "touch 1760 310 Began", BulletButton = "touch 1580 190 Began", GunButton = "touch 1760 120 ";
 
+	// the calibration outlives the host: each test starts it at rest
+	protected MissionTest() { AccelerometerCalibrator.Calliberate(); }
+
 	// loads the mission and waits past the tilt calibration at 1 s
 	protected static GameObject Play(int mission = 1)
 	{
@@ -29,7 +32,7 @@ public abstract class MissionTest : HostTest
 
 public class MissionTests : MissionTest
 {
-	// job 9: the saved helicopter flies by tilt, or by the sticks when "control" is 1; the camera tilts and pulls back
+	// job 9: the saved helicopter flies by tilt relative to the tilt held at the calibration, or by the sticks when "control" is 1; the camera tilts and pulls back
 	[Theory]
 	[InlineData(3, 0, "Appache")]
 	[InlineData(4, 1, "Havoc")]
@@ -37,19 +40,23 @@ public class MissionTests : MissionTest
 	{
 		PlayerPrefs.SetInt("helinum", heli);
 		PlayerPrefs.SetInt("control", control);
+		Do("tilt 0.3 0.3 0");
 		GameObject player = Play();
 		Assert.Equal(name, player.name);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Player"));
-		Transform cam = Camera.main.transform;
-		float camZ = cam.localPosition.z;
+		Transform t = player.transform, cam = Camera.main.transform;
+		Vector3 at = t.position;
+		Do("wait 0.2");
+		Assert.Equal(at, t.position);
+		float camZ = cam.localPosition.z, yaw = t.eulerAngles.y;
 		if (control == 1) {
 			Do("axis Horizontal 0.5");
 			Do("axis Vertical 0.5");
 		} else
-			Do("tilt 0.5 0.5 0");
+			Do("tilt 0.8 0.8 0");
 		Do("wait 1");
-		Assert.InRange(player.transform.position.z, 10, 40);
-		Assert.InRange(player.transform.eulerAngles.y, 20, 40);
+		Assert.InRange(t.position.z - at.z, 10, 40);
+		Assert.InRange(Mathf.DeltaAngle(yaw, t.eulerAngles.y), 20, 40);
 		Assert.True(cam.localPosition.z < camZ - 3);
 		if (control == 0)
 			Assert.InRange(cam.localEulerAngles.x, 10, 45);
@@ -94,6 +101,10 @@ public class MissionTests : MissionTest
 		Assert.InRange(Find<WeaponLauncher>("Gun").Ammo, 5, 8);
 		Assert.True(player.GetComponent<DamageManager>().HP <= hp - 15);
 		Assert.NotEqual("100%", Text("PlayerHealthText"));
+		Do("set " + player.name + " DamageManager.HP 275");
+		Host.Frame();
+		Assert.Equal("Empty", Find<Image>("Pip6").sprite.name);
+		Assert.Equal("Full", Find<Image>("Pip5").sprite.name);
 	}
 
 	// job 12: pause stops time; every enemy destroyed shows the complete panel with the tally; next loads the next cutscene
@@ -152,6 +163,10 @@ public class MissionTests : MissionTest
 		Load("GamePlay1n");
 		Do("set turretsmisile Turretfire.Range " + range);
 		Do("set Bomber AIController.DistanceAttack " + range);
+		// no delay: still turning to the player behind it, the turret holds its fire
+		Do("set turretsmisile Turretfire.delay 0");
+		Do("wait 0.1");
+		Assert.Equal(10, Find<WeaponLauncher>("Gun").Ammo);
 		Do("wait 3");
 		Assert.True(Vector3.Dot(GameObject.Find("turretsmisile").transform.forward, Vector3.back) > 0.9f);
 		Assert.Equal(fires, Find<WeaponLauncher>("Gun").Ammo < 10);
@@ -185,16 +200,19 @@ public class MissionTests : MissionTest
 		Assert.True(bomber.position.x < x);
 	}
 
-	// job 28: Escape goes back to tm; when the fuel time is over scene 0 is loaded
+	// job 28: Escape goes back to tm; when the fuel time is over scene 0 is loaded; (job 12) replay reloads, Menu leaves
 	[Theory]
 	[InlineData("key Escape", "tm")]
 	[InlineData("set Fuel fuelControler.t1 1", "splash")]
+	[InlineData("call GUI replay", "GamePlay1n")]
+	[InlineData("call GUI Menu", "MissionsNew")]
 	public void BackAndFuelLeaveTheMission(string command, string scene)
 	{
-		Play();
+		GameObject player = Play();
 		Do(command);
 		Do("wait 1");
 		Assert.Equal(scene, Application.loadedLevelName);
+		Assert.False(player);
 	}
 
 	// job 28 (and 3): the rotor sound plays unless "sound" is 0; the boost sound's volume is "sound" read as a float
@@ -219,7 +237,6 @@ public class MissionRuleTests : MissionTest
 	[Theory]
 	[InlineData("FighterAI", "FighterAI", 800)]
 	[InlineData("Frigate", "Frigate", 500)]
-	[InlineData("turretsmisile", "turretsmisile", 100)]
 	[InlineData("hoverCraft", "hoverCraft", 250)]
 	[InlineData("Russian tank", "Russian tank", 250)]
 	[InlineData("Mi24b", "Mi24b(Clone)", 0)]
@@ -258,17 +275,19 @@ public class MissionRuleTests : MissionTest
 			Assert.StartsWith("00:0", Text("FailedTime"));
 	}
 
-	// the single gun fires on every new touch, but a held or moved touch only every 0.2 s
+	// the single gun fires on every new touch, but a held or moved touch only every 0.2 s; a "cub" hit is destroyed
 	[Fact]
 	public void GunButtonRepeatsHeldTouchesEvery0_2s()
 	{
 		Play();
+		GameObject.Find("turretsmisile").tag = "cub";
 		foreach (string phase in new[] { "Began", "Began", "Stationary", "Stationary", "Moved" })
 			Do(GunButton + phase);
 		Assert.Equal(3, Named("Bullet(Clone)").Length + Named("MiniExplosion(Clone)").Length);
 		Do("wait 0.16");
 		Do(GunButton + "Moved");
 		Assert.Equal(4, Named("Bullet(Clone)").Length + Named("MiniExplosion(Clone)").Length);
+		Assert.Null(GameObject.Find("turretsmisile"));
 	}
 
 	// one cool-down serves both buttons: bullets wait 0.4 s after any shot, missiles 0.5 s

@@ -61,6 +61,8 @@ public class StoreTests : HostTest
 		Assert.Equal("You get a new helicopter", Text("Message"));
 		Assert.Equal("30000 $", Text("Cash"));
 		Assert.Equal(1, PlayerPrefs.GetInt("tigerstat"));
+		Do("call Store back");
+		Assert.Equal("mainmenu", Application.loadedLevelName);
 	}
 
 	[Theory]
