@@ -63,7 +63,7 @@ namespace UnityEngine
 			pendingOp = null;
 			building = false;
 			fixedTime = 0;
-			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.levelLoadTime = 0;
+			Time.time = Time.deltaTime = Time.levelLoadTime = 0;
 			Time.frameCount = 0;
 			Time.timeScale = 1;
 			Time.fixedDeltaTime = 0.02f;
@@ -124,7 +124,6 @@ namespace UnityEngine
 
 		public static void Frame() {
 			Time.frameCount++;
-			Time.unscaledDeltaTime = frameTime;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
 			foreach (KeyCode k in pendingKeys)
