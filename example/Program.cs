@@ -154,7 +154,8 @@ public static class Program
 
 	static void Inspect(GameObject go)
 	{
-		Console.WriteLine(Path(go) + (go.activeInHierarchy ? "" : " (inactive)") + ", tag " + go.tag + ", position " + go.transform.position);
+		Console.WriteLine(Path(go) + (go.activeInHierarchy ? "" : " (inactive)") + ", tag " + go.tag + ", position " + go.transform.position
+			+ ", rotation " + go.transform.eulerAngles);
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) {
 			Console.WriteLine("  " + mb.GetType().Name + (mb.enabled ? "" : " (disabled)"));
 			foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
