@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class LevelController : MonoBehaviour {
 	public static bool adCallOnlyOnce = true;
-	private int EnvLevelIndex = -1;
+	private static int EnvLevelIndex = -1;
 	private bool isEnvLevel = true;
 	public int NextLevelIndex = -1;
 
@@ -13,7 +13,7 @@ public class LevelController : MonoBehaviour {
 
 	[HideInInspector]
 	public AsyncOperation loadingObj;
-	private GameObject envRefrence;
+	private static GameObject envRefrence;
 	private bool isSameEnv;
 	public Slider loadingSlider;
 	public bool loadOnStart;

@@ -260,6 +260,25 @@ public class MenuRuleTests : MenuTest
 		Assert.True(Shown("millitaryBase") == (level == 4) && Shown("bootCamp") == (level != 4));
 	}
 
+	// the Env kept across loads is known to the LevelController that the next menu visit adds
+	[Fact]
+	public void ALevelOfAnotherEnvironmentAfterATripToTheMenuReplacesTheEnvironment()
+	{
+		PlayerPrefs.SetInt("currentLevel", 3);
+		Menu();
+		Do("call GUIlevelManager SelectLevel 2");
+		Do("call MenuGUIManager MapLoadLevel");
+		Host.Run(2);
+		Do("call LevelControl MenuButton_Click true");
+		Host.Run(2);
+		Do("call GUIlevelManager SelectLevel 4");
+		Do("call MenuGUIManager MapLoadLevel");
+		Host.Run(3);
+		Assert.Equal(5, Application.loadedLevel);
+		Assert.Single(Host.AllObjects(), o => o.name == "Env");
+		Assert.True(Shown("MilitaryBase") && !Shown("BootCamp"));
+	}
+
 	[Fact]
 	public void ALevelPastTheNextToClearIsLocked()
 	{
