@@ -91,7 +91,7 @@ public class DamageManager : MonoBehaviour {
         }
 
         //If the player dies, act accordingly
-        if (gameObject.name.Contains("Cobra")) {
+        if (gameObject == Target) {
             LevelControl.instance.GameStatusChange(GameStatus.Failed);
         }
         //Destroy the object this script is attached to

@@ -198,7 +198,7 @@ public class LevelControl : MonoBehaviour {
 		switch (gameStatus) {
 		case GameStatus.Clear:
 		case GameStatus.Failed:
-                PlayerProfile.instance.UpdatePrefs();
+                if (PlayerProfile.instance) PlayerProfile.instance.UpdatePrefs();
                 break;
 		default:
 			break;

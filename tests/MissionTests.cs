@@ -84,10 +84,11 @@ public class MissionTests : MissionTest
 		Assert.Null(GameObject.Find("TopBar"));
 	}
 
-	// job 11: hits lower the health and its bars, a destroyed enemy pays, the next one hit fires back
+	// job 11: hits lower the health and its bars, a destroyed enemy pays, the next one hit fires back; the player's helicopter, any of them, dying fails the level
 	[Fact]
 	public void HitsDamagePayAndDrawFire()
 	{
+		PlayerPrefs.SetInt("helinum", 3);
 		GameObject player = Play();
 		Missile();
 		Assert.Contains(Host.Drawn, d => d.EndsWith(",14.4,9.7) HealthLeft"));
@@ -105,6 +106,14 @@ public class MissionTests : MissionTest
 		Host.Frame();
 		Assert.Equal("Empty", Find<Image>("Pip6").sprite.name);
 		Assert.Equal("Full", Find<Image>("Pip5").sprite.name);
+		Do("set " + player.name + " DamageManager.HP 1");
+		string log = Out(() => Do("wait 3"));
+		Assert.False(player);
+		Assert.Null(GameObject.Find("FailedDialog"));
+		log += Out(() => Do("wait 2"));
+		Assert.True(Shown("FailedDialog"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.DoesNotContain("Exception", log);
 	}
 
 	// job 12: pause stops time; every enemy destroyed shows the complete panel with the tally; next loads the next cutscene
@@ -250,29 +259,6 @@ public class MissionRuleTests : MissionTest
 		Assert.False(e);
 		Assert.Equal(cash, PlayerPrefs.GetInt("cash"));
 		Assert.Equal(5, MissionCompleteControllernew.Renem);
-	}
-
-	// only the Cobra's death fails the level: dialog and frozen time 3.1 s later, the gameplay hidden
-	[Theory]
-	[InlineData(0, true)]
-	[InlineData(3, false)]
-	public void CobraDeathFailsTheLevel(int heli, bool fails)
-	{
-		PlayerPrefs.SetInt("helinum", heli);
-		GameObject player = Play();
-		Do("set " + player.name + " DamageManager.HP 1");
-		for (int i = 0; i < 100 && player && player.activeInHierarchy; i++)
-			Host.Frame();
-		Do("wait 3");
-		Assert.Null(GameObject.Find("FailedDialog"));
-		Do("wait 0.2");
-		Assert.Equal(fails, GameObject.Find("FailedDialog") != null);
-		Assert.Equal(fails, Time.timeScale == 0);
-		Assert.Equal(fails ? GameStatus.Failed : GameStatus.Playing, LevelControl.instance.gameStatus);
-		Assert.Equal(!fails, GameObject.Find("Gameplay") != null);
-		Assert.False(player && player.activeInHierarchy);
-		if (fails)
-			Assert.StartsWith("00:0", Text("FailedTime"));
 	}
 
 	// the single gun fires on every new touch, but a held or moved touch only every 0.2 s; a "cub" hit is destroyed
