@@ -96,13 +96,14 @@ public class LevelControl : MonoBehaviour {
 		if(show == true){
 			videoDialog.SetActive(true);
 			InputControl.instance.lockControls = true;
-			// defaultStatus hides the HUD. Closing only unlocks and unpauses, and sets no status.
+			// defaultStatus hides the HUD. Closing unlocks, unpauses and resumes, which shows it again.
 			GameStatusChange(GameStatus.defaultStatus);
 			PauseTimeScaleToggle (true);
 		}else{
 			videoDialog.SetActive(false);
 			InputControl.instance.lockControls = false;
 			PauseTimeScaleToggle (false);
+			GameStatusChange(GameStatus.Resume);
 		}
 	}
 

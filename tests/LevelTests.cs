@@ -175,6 +175,9 @@ public class LevelStatusTests : LevelTest
 		Assert.False(Shown("VideoDialog"));
 		Assert.False(InputControl.instance.lockControls);
 		Assert.Equal(1, Time.timeScale);
+		Assert.True(Shown("PlayDialog") && Shown("Joystick"));
+		Do("key Escape");
+		Assert.Equal(GameStatus.Pause, Status);
 	}
 
 	[Theory]
