@@ -67,6 +67,10 @@ public static class Program
 		case "wait":
 			Host.Run(F(a[1]));
 			break;
+		case "destroy":
+			UnityEngine.Object.Destroy(Named(a[1]));
+			Host.Frame();
+			break;
 		case "show":
 			Show();
 			break;

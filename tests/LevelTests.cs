@@ -13,7 +13,6 @@ public abstract class LevelTest : HostTest
 	{
 		if (skipIntro)
 			PlayerPrefs.SetInt("SkipDemo", 1);
-		DrinkPickup.canPlaceBomb = false;
 		Load("Level" + level);
 		Host.Run(0.5f);
 	}
@@ -406,27 +405,32 @@ public class LevelMissionTests : LevelTest
 		Assert.Equal(level != 1, Shown("mission_" + level));
 		GameObject[] all = Host.AllObjects().Where(o => o.name.StartsWith(targets) && o.name.Length == targets.Length + 1).ToArray();
 		Assert.Equal(3, all.Length);
-		UnityEngine.Object.Destroy(all[0]);
-		UnityEngine.Object.Destroy(all[1]);
+		Do("destroy " + all[0].name);
+		Do("destroy " + all[1].name);
 		Host.Run(0.3f);
 		Assert.NotEqual(GameStatus.Clear, Status);
-		UnityEngine.Object.Destroy(all[2]);
+		Do("destroy " + all[2].name);
 		Host.Run(0.3f);
 		Assert.Equal(GameStatus.Clear, Status);
 	}
 
 	[Fact]
-	public void Level4OpensTheLevelEndOnceTheGuardsAreGone()
+	public void Level4ShowsItsInstructionsInTurnAndOpensTheLevelEndOnceTheGuardsAreGone()
 	{
 		Play(4);
+		Assert.True(Shown("mission_4"));
+		Host.Run(4);
+		Assert.True(Shown("what_to_do"));
+		Host.Run(4);
 		Assert.True(Shown("explosive_material"));
-		Walk(7.5f);
+		Do("destroy Enemy1");
+		Do("destroy Enemy2");
+		Host.Run(0.3f);
 		Assert.False(Shown("LevelEndMarker"));
-		Assert.NotEqual(GameStatus.Clear, Status);
-		foreach (GameObject enemy in Host.AllObjects().Where(o => o.name.StartsWith("Enemy") && o.name.Length == 6))
-			UnityEngine.Object.Destroy(enemy);
+		Do("destroy Enemy3");
 		Host.Run(0.3f);
 		Assert.True(Shown("LevelEndMarker"));
+		Walk(7.5f);
 		Assert.Equal(GameStatus.Clear, Status);
 	}
 
@@ -445,12 +449,15 @@ public class LevelMissionTests : LevelTest
 		Assert.True(Shown("BombButton"));
 		Do("call Inventory RemoveBomb");
 		Do("call Inventory RemoveBomb");
-		Host.Run(0.2f);
+		// the bombs planted, shown once mission_5 has had its 4 s
+		Host.Run(0.8f);
 		Assert.Equal("0 / 2", Text("Inventory"));
 		Assert.True(Shown("all_bombs_planted"));
 		Assert.True(Shown("LevelEndMarker"));
 		Walk(6);
 		Assert.Equal(GameStatus.Clear, Status);
+		Play(5);
+		Assert.False(Shown("BombButton"));
 	}
 
 	[Fact]

@@ -5,6 +5,11 @@ public class DrinkPickup : MonoBehaviour {
 
 	public static bool canPlaceBomb;
 
+	// a level's kit is not picked yet
+	void Awake () {
+		canPlaceBomb = false;
+	}
+
 	void PickUpItem () {
 		canPlaceBomb = true;
 		Destroy(gameObject);
