@@ -108,9 +108,12 @@ public static partial class Scenes
 		intro.player = player;
 		intro.playerCamera = camera;
 		intro.knifeWeapon = pw.weaponOrder[1].GetComponent<WeaponBehavior>();
-		intro.knife = LevelAt(Obj("KnifePickup"), 2, 1, 6);
+		intro.knife = LevelAt(Obj("KnifePickup", null, "PickUp"), 2, 1, 6);
+		intro.knife.AddComponent<SphereCollider>();
+		intro.knife.AddComponent<WeaponPickup>().weapon = intro.knifeWeapon;
 		pickUpButton knifeIcon = Obj<pickUpButton>("KnifeIcon", intro.knife);
 		knifeIcon.playerCamera = cam.transform;
+		knifeIcon.transform.localPosition = Vector3.up;
 		LevelTrigger<SphereCollider>(Obj("Button", knifeIcon.gameObject), 0.3f);
 		StartScenceManager starter = Obj<StartScenceManager>("StartScenceManager");
 

@@ -82,14 +82,17 @@ public static partial class Scenes
 			};
 			t.tutHandParent = steps("TutHands", 7);
 			t.tutHandParentPad = steps("TutHandsPad", 8);
-			t.Joystick = Obj<Image>("Joystick", tut).gameObject;
+			joystickControls stick = Obj<joystickControls>("Joystick", tut);
+			stick.js = stick.gameObject.AddComponent<Joystick>();
+			stick.player = t.inputControl;
+			t.Joystick = stick.gameObject;
 			t.text = Label("KeyText", tut);
 			t.sample = Label("Sample", tut);
 			t.NextBtn = Obj<Button>("NextBtn", tut).gameObject;
-			t.NextBtnPad = Obj<Button>("NextBtnPad", tut).gameObject;
 			t.completeDialog = Label("CompleteDialog", tut, "Tutorial complete").gameObject;
 			t.InterruptDialog = Label("InterruptDialog", tut).gameObject;
 			t.GamePadImage = Obj<Image>("GamePadImage", tut).gameObject;
+			t.NextBtnPad = Obj<Button>("NextBtnPad", t.GamePadImage).gameObject;
 			t.axesBoxes = Obj("AxesBoxes", tut);
 			foreach (GameObject go in new[] { t.Joystick, t.completeDialog, t.InterruptDialog, t.GamePadImage, t.axesBoxes })
 				go.SetActive(false);

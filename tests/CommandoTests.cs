@@ -48,21 +48,25 @@ public class CommandoJobTests : CommandoTest
 	}
 
 	[Fact]
-	public void TheStickWalksToTheKitWhosePickButtonsShowAndItsIconPicksIt()
+	public void TheStickWalksToTheKnifeWhosePickButtonsShowAndATouchOnItsIconPicksIt()
 	{
-		Play(5);
-		Transform icon = T("BombKitIcon").GetChild(0);
+		Play(2);
+		Transform icon = T("KnifeIcon").GetChild(0);
 		Assert.False(icon.gameObject.activeSelf);
-		Walk(1.5f);
+		Walk(1);
 		Host.Run(0.4f);
-		Assert.InRange(T("Player").position.z, 5.8f, 6.1f);
+		Assert.InRange(T("Player").position.z, 3.8f, 4.1f);
 		Assert.True(icon.gameObject.activeSelf);
 		Assert.True(PickButtonDrawn);
 		Assert.True(Shown("TapToPick"));
-		Host.SetMouse(Camera.main.WorldToScreenPoint(icon.position), true);
+		Do("touch 300 300 Began");
 		Host.Frame();
-		Assert.False(Shown("BombKit"));
-		Assert.True(DrinkPickup.canPlaceBomb);
+		Assert.True(Shown("KnifePickup"));
+		Vector3 at = Camera.main.WorldToScreenPoint(icon.position);
+		Do("touch " + (int)at.x + " " + (int)at.y + " Began");
+		Host.Frame();
+		Assert.True(Go("Knife").GetComponent<WeaponBehavior>().haveWeapon);
+		Assert.False(Shown("KnifePickup"));
 	}
 
 	[Fact]
@@ -208,6 +212,20 @@ public class CommandoRuleTests : CommandoTest
 		Host.SetAxis("Horizontal", axis);
 		Host.Frame();
 		Assert.Equal(moveX, InputControl.instance.moveX);
+	}
+
+	// Level1's stick: only a finger that began on it drives it, dragged past its edge a full step
+	[Fact]
+	public void TheOlderStickGivesAFullStepPastItsEdge()
+	{
+		Play(1);
+		// the stick reads the Joystick's position of the frame before
+		foreach (string began in new[] { "600 300", "200 200" }) {
+			Do("touch " + began + " Began");
+			Do("touch 200 450 Moved");
+			Do("touch 200 450 Moved");
+			Assert.Equal(began == "200 200" ? 1 : 0, InputControl.instance.moveY);
+		}
 	}
 
 	[Fact]

@@ -123,8 +123,10 @@ public class MenuTests : MenuTest
 		Do("call MenuTutorial StartDemoPlay");
 		Assert.True(Shown("TutorialCanvas") && !Shown("MenuCanvas") && Shown("Joystick"));
 		Assert.True(Shown("Knife") && !Shown("Pistol"));
-		Do("set Player InputControl.moveY 1");
-		Host.Run(0.5f);
+		// a finger on the stick dragged past its top edge
+		Do("touch 200 200 Began");
+		for (int i = 0; i < 25; i++)
+			Do("touch 200 450 Moved");
 		Transform player = GameObject.Find("Soldier/Player").transform;
 		Assert.True(player.position.z > 1);
 		for (int i = 0; i < 7; i++) {
@@ -133,7 +135,7 @@ public class MenuTests : MenuTest
 			Do("call MenuTutorial NextControl");
 			Assert.False(Shown("Text" + i));
 		}
-		Assert.True(Shown("CompleteDialog"));
+		Assert.True(Shown("CompleteDialog") && !Shown("NextBtnPad"));
 		Assert.True(Find<InputControl>("Soldier/Player").lockControls);
 		Do("call MenuTutorial EndDemoPlay");
 		Assert.True(Shown("MenuCanvas") && Shown("LiveView") && !Shown("TutorialCanvas") && !Shown("CompleteDialog"));

@@ -27,7 +27,8 @@ public class TouchHandler : MonoBehaviour {
 		foreach (Touch touch in Input.touches) {
 			Raise(touch.phase, touch.fingerId, touch.position);
 		}
-		if (!stimulateMouseTouches) return;
+		// a touch is also reported as the mouse, so the mouse is read only when no finger is down
+		if (!stimulateMouseTouches || Input.touches.Length > 0) return;
 		Vector3 mouse = Input.mousePosition;
 		if (Input.GetMouseButtonDown(0)) Raise(TouchPhase.Began, 0, mouse);
 		else if (Input.GetMouseButton(0)) Raise(mouse == lastMouse ? TouchPhase.Stationary : TouchPhase.Moved, 0, mouse);

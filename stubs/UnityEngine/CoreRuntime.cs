@@ -47,13 +47,17 @@ namespace UnityEngine
 		internal static string[] joystickNames = new string[0];
 
 		public static Vector3 acceleration { get; internal set; }
-		public static Vector3 mousePosition { get; internal set; }
+		static Vector3 mouse;
+
+		// as Unity does by default, the first touch is also mouse button 0 at its position
+		public static Vector3 mousePosition { get { return touchList.Length > 0 ? (Vector3)touchList[0].position : mouse; } internal set { mouse = value; } }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 
-		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key) || key == KeyCode.Mouse0 && mouseDown; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
+		static bool Touched(params TouchPhase[] phases) { return touchList.Length > 0 && phases.Contains(touchList[0].phase); }
+		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key) || key == KeyCode.Mouse0 && GetMouseButtonDown(0); }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && (mouseDown || Touched(TouchPhase.Began)); }
+		public static bool GetMouseButton(int button) { return button == 0 && (mouseHeld || touchList.Length > 0 && !GetMouseButtonUp(0)); }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && (mouseUp || Touched(TouchPhase.Ended, TouchPhase.Canceled)); }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0; }
 		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
 		public static bool GetButton(string buttonName) { bool b; return buttons.TryGetValue(buttonName, out b) && b; }
