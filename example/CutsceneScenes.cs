@@ -35,8 +35,8 @@ public static partial class Scenes
 		Host.AddScene(23, "GamePlay3nCut", () => {
 			GameObject cam = CutBase(null).gameObject;
 			CutScene3 c = cam.AddComponent<CutScene3>();
-			cam.AddComponent<SmoothFollow>().target = (c.Player = CutObj("Cobra", 0, "Player")).transform;
-			cam.AddComponent<SmoothFollow1>();
+			cam.AddComponent<SmoothFollow>();
+			cam.AddComponent<SmoothFollow1>().target = (c.Player = CutObj("Cobra", 0, "Player")).transform;
 			c.EnemyHeli = CutObj("EnemyHeli", 200);
 			c.RussianTanks = new[] { CutObj("Tank1", 250, "EnemyTank"), CutObj("Tank2", 270, "EnemyTank") };
 			foreach (GameObject go in new[] { c.EnemyHeli, c.RussianTanks[0], c.RussianTanks[1] })

@@ -6,8 +6,9 @@ public class ParticleCollision : MonoBehaviour
 
     void OnParticleCollision(GameObject other)
     {
-        // Sends 10 to any receiver with this exact method name; objects without one are ignored.
-        other.SendMessage("AppyDamage", 10, SendMessageOptions.DontRequireReceiver);
+        // 10 points to the hit object's DamageManager, with the gun's helicopter as the killer;
+        // objects without one are ignored.
+        if (other.GetComponent<DamageManager>()) other.GetComponent<DamageManager>().ApplyDamage(10, transform.parent.gameObject);
         RaycastHit hit;
         // For non-players, the spark moves to where a forward ray hits within 100 units and emits
         // once.

@@ -109,6 +109,8 @@ public class CutsceneRuleTests : HostTest
 		At(12.1f);
 		Assert.Equal("EnemyHeli", Find<SmoothFollow1>("Camera").target.name);
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("EnemyTank").Length);
+		At(20);
+		Assert.InRange(GameObject.Find("EnemyHeli").transform.position.z - GameObject.Find("Camera").transform.position.z, 0, 20);
 		At(27.1f);
 		Assert.Null(GameObject.Find("EnemyHeli"));
 		Assert.Equal("CamHelper", Find<SmoothFollow>("Camera").target.name);

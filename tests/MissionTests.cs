@@ -183,7 +183,7 @@ public class MissionTests : MissionTest
 		Assert.Equal(fires, GameObject.FindWithTag("Player").GetComponent<DamageManager>().HP < 500);
 	}
 
-	// job 28: rotor speeds vary, guns look at the player, the bomber pauses when kinematic, a particle hit sparks
+	// job 28: rotor speeds vary, guns look at the player, the bomber pauses when kinematic, a particle hit damages and sparks
 	[Fact]
 	public void SmallBehavioursOfTheMission()
 	{
@@ -193,6 +193,7 @@ public class MissionTests : MissionTest
 		Assert.All(speeds, s => Assert.InRange(s, 0.5f, 1.5f));
 		Assert.True(speeds.Distinct().Count() > 1);
 		Do("call BulletGun OnParticleCollision turretsmisile");
+		Assert.Equal(90, Find<DamageManager>("turretsmisile").HP);
 		Do("call BulletGun OnParticleCollision " + player.name);
 		Assert.Equal(1, Find<ParticleEmitter>("HitSpark").particleCount);
 		Assert.InRange(GameObject.Find("HitSpark").transform.position.z, 27, 29);
@@ -207,6 +208,10 @@ public class MissionTests : MissionTest
 		Assert.Equal(x, bomber.position.x);
 		Do("wait 0.3");
 		Assert.True(bomber.position.x < x);
+		// then on at the scene's 2 m/s
+		x = bomber.position.x;
+		Do("wait 1");
+		Assert.InRange(x - bomber.position.x, 1.9f, 2.1f);
 	}
 
 	// job 28: Escape goes back to tm; when the fuel time is over scene 0 is loaded; (job 12) replay reloads, Menu leaves

@@ -36,7 +36,7 @@ namespace UnityEngine
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity;
+		public Vector3 velocity { get; set; }
 		public bool isKinematic;
 		public float mass = 1f;
 
