@@ -44,6 +44,9 @@ public static class Program
 			Host.Frame();
 			break;
 		case "call":
+			// the store's reward after a payment: no start grants a purchase
+			if (a[2] == "BundlePurchased")
+				throw new ArgumentException("BundlePurchased is given only by the store's billing after a payment");
 			GameObject target = GameObject.Find(a[1]);
 			if (target == null)
 				throw new ArgumentException("no active object " + a[1]);
@@ -75,7 +78,7 @@ public static class Program
 			Show();
 			break;
 		case "inspect":
-			Inspect(Named(a[1]));
+			Inspect(Named(string.Join(" ", a.Skip(1))));
 			break;
 		case "set":
 			string[] cf = a[2].Split('.');
@@ -156,10 +159,17 @@ public static class Program
 			Console.WriteLine("  GUI " + d);
 	}
 
+	// the stand-in's pause state, which Unity's AudioSource does not make public
+	static readonly FieldInfo paused = typeof(AudioSource).GetField("paused", BindingFlags.Instance | BindingFlags.NonPublic);
+
 	static void Inspect(GameObject go)
 	{
 		Console.WriteLine(Path(go) + (go.activeInHierarchy ? "" : " (inactive)") + ", tag " + go.tag + ", position " + go.transform.position
-			+ ", rotation " + go.transform.eulerAngles);
+			+ ", rotation " + go.transform.eulerAngles + ", scale " + go.transform.localScale);
+		foreach (AudioSource s in go.GetComponents<AudioSource>())
+			Console.WriteLine("  AudioSource: " + (s.isPlaying ? "playing" : (bool)paused.GetValue(s) ? "paused" : "stopped") + ", volume " + Value(s.volume) + ", clip " + Value(s.clip));
+		foreach (Renderer r in go.GetComponents<Renderer>())
+			Console.WriteLine("  " + r.GetType().Name + ": " + (r.enabled ? "enabled" : "disabled"));
 		foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>()) {
 			Console.WriteLine("  " + mb.GetType().Name + (mb.enabled ? "" : " (disabled)"));
 			foreach (FieldInfo f in mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))

@@ -308,6 +308,16 @@ public class LevelShopTests : LevelTest
 		Assert.Equal(1, PlayerPrefs.GetInt("RemoveAds"));
 		Assert.Equal(90, PlayerPrefs.GetInt("bulletsPerClip4"));
 	}
+
+	// the bundle is the store's reward after a payment: the example's call refuses it
+	[Fact]
+	public void TheExampleRefusesTheBundleThatOnlyAPaymentGives()
+	{
+		Play(2);
+		Assert.Throws<ArgumentException>(() => Do("call PlayerProfile BundlePurchased"));
+		Assert.Equal(0, PlayerPrefs.GetInt("RemoveAds"));
+		Assert.Equal(1000, Go("Player").GetComponent<FPSPlayer>().hitPoints);
+	}
 }
 
 public class LevelHudTests : LevelTest
