@@ -20,8 +20,4 @@ public class FadeInOut_new : MonoBehaviour {
 		t += Time.deltaTime;
 		image.color = new Color(0, 0, 0, Mathf.PingPong(t * 2 / fadeTime, 1));
 	}
-
-	void OnDisable () {
-		image.color = new Color(0, 0, 0, 0);
-	}
 }

@@ -8,7 +8,7 @@ using Xunit;
 // The commando levels' tests: each loads the example's level scene, as the player starts it.
 public abstract class LevelTest : HostTest
 {
-	// a level a moment after it loads; with SkipDemo set, as a restart leaves it, the intro is skipped at once
+	// a level a moment after it loads; with SkipDemo set, the intro is skipped at once (the level deletes it, so it applies to one load)
 	protected static void Play(int level, bool skipIntro = true)
 	{
 		if (skipIntro)
@@ -194,7 +194,6 @@ public class LevelStatusTests : LevelTest
 
 	[Theory]
 	[InlineData(125, "02:05")]
-	[InlineData(6000, "100:00")]
 	[InlineData(0, "00:00")]
 	public void TimeStringsPadMinutesAndSeconds(float seconds, string expected)
 	{

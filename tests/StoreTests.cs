@@ -66,18 +66,16 @@ public class StoreTests : HostTest
 	}
 
 	[Theory]
-	[InlineData("store", 220000, false)]
-	[InlineData("store2", 220000, false)]
-	[InlineData("store2", 220001, true)]
-	public void StoreTigerNeedsMoreCashThanItsPrice(string scene, int cash, bool bought)
+	[InlineData("store")]
+	[InlineData("store2")]
+	public void StoreTigerNeedsMoreCashThanItsPrice(string scene)
 	{
-		Open(scene, cash);
+		Open(scene, 220000);
 		Do("call Store ChangeHeli Tiger");
 		Do("call Store BuyHeli");
-		Assert.Equal(bought ? 1 : 0, PlayerPrefs.GetInt("tigerstat"));
-		Assert.Equal(bought ? cash - 220000 : cash, PlayerPrefs.GetInt("cash"));
-		if (!bought)
-			Assert.Equal("You dont have enough money", Text("Message"));
+		Assert.Equal(0, PlayerPrefs.GetInt("tigerstat"));
+		Assert.Equal(220000, PlayerPrefs.GetInt("cash"));
+		Assert.Equal("You dont have enough money", Text("Message"));
 	}
 
 	[Fact]

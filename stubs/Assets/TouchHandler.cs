@@ -11,7 +11,6 @@ public class TouchHandler : MonoBehaviour {
 	public event TouchEvent onTouchesStationary;
 	public static bool stimulateMouseTouches;
 	static TouchHandler instance;
-	Vector3 lastMouse;
 
 	public static TouchHandler SharedHandler () {
 		if (!instance) instance = FindObjectOfType<TouchHandler>();
@@ -27,13 +26,6 @@ public class TouchHandler : MonoBehaviour {
 		foreach (Touch touch in Input.touches) {
 			Raise(touch.phase, touch.fingerId, touch.position);
 		}
-		// a touch is also reported as the mouse, so the mouse is read only when no finger is down
-		if (!stimulateMouseTouches || Input.touches.Length > 0) return;
-		Vector3 mouse = Input.mousePosition;
-		if (Input.GetMouseButtonDown(0)) Raise(TouchPhase.Began, 0, mouse);
-		else if (Input.GetMouseButton(0)) Raise(mouse == lastMouse ? TouchPhase.Stationary : TouchPhase.Moved, 0, mouse);
-		else if (Input.GetMouseButtonUp(0)) Raise(TouchPhase.Ended, 0, mouse);
-		lastMouse = mouse;
 	}
 
 	void Raise (TouchPhase phase, int fingerId, Vector2 screen) {

@@ -6,12 +6,6 @@ using UnityEngine;
 namespace Firebase {
 	public enum DependencyStatus {
 		Available,
-		UnavailableDisabled,
-		UnavailableInvalid,
-		UnavailableMissing,
-		UnavailablePermission,
-		UnavailableUpdating,
-		UnavailableUpdaterequired,
 		UnavailableOther
 	}
 
@@ -37,10 +31,7 @@ namespace Firebase {
 namespace Firebase.Analytics {
 	public static class FirebaseAnalytics {
 		public const string UserPropertySignUpMethod = "sign_up_method";
-		public static bool collectionEnabled;
-
 		public static void SetAnalyticsCollectionEnabled(bool enabled) {
-			collectionEnabled = enabled;
 			Debug.Log("FirebaseAnalytics: collection " + (enabled ? "enabled" : "disabled"));
 		}
 

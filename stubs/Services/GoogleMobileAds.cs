@@ -18,10 +18,7 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public static class MobileAds {
-		public static string appId;
-
 		public static void Initialize(string appId) {
-			MobileAds.appId = appId;
 			Debug.Log("MobileAds: initialized with app id " + appId);
 		}
 	}
@@ -58,7 +55,6 @@ namespace GoogleMobileAds.Api {
 	public class BannerView {
 		public string adUnitId, place;
 		public AdSize size;
-		public bool loaded, shown;
 
 		public BannerView(string adUnitId, AdSize size, AdPosition position) {
 			this.adUnitId = adUnitId;
@@ -73,23 +69,15 @@ namespace GoogleMobileAds.Api {
 		}
 
 		public void LoadAd(AdRequest request) {
-			loaded = true;
 			Print("loaded");
 		}
 
 		public void Show() {
-			shown = true;
 			Print("shown");
 		}
 
 		public void Hide() {
-			shown = false;
 			Print("hidden");
-		}
-
-		public void Destroy() {
-			loaded = shown = false;
-			Print("destroyed");
 		}
 
 		void Print(string state) {

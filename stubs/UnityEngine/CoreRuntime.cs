@@ -30,42 +30,31 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None, Backspace, Tab, Return, Escape, Space,
-		Alpha0, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-		A, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-		UpArrow, DownArrow, RightArrow, LeftArrow, Menu, Mouse0, Mouse1, Mouse2
+		None, Escape, Mouse0
 	}
 
 	public static class Input
 	{
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		internal static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
-		internal static readonly Dictionary<string, bool> buttons = new Dictionary<string, bool>();
-		internal static readonly HashSet<string> buttonsDown = new HashSet<string>();
 		internal static Touch[] touchList = new Touch[0];
-		internal static bool mouseDown, mouseHeld, mouseUp;
-		internal static string[] joystickNames = new string[0];
 
 		public static Vector3 acceleration { get; internal set; }
-		static Vector3 mouse;
-
 		// as Unity does by default, the first touch is also mouse button 0 at its position
-		public static Vector3 mousePosition { get { return touchList.Length > 0 ? (Vector3)touchList[0].position : mouse; } internal set { mouse = value; } }
+		public static Vector3 mousePosition { get { return touchList.Length > 0 ? (Vector3)touchList[0].position : Vector3.zero; } }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
 
-		static bool Touched(params TouchPhase[] phases) { return touchList.Length > 0 && phases.Contains(touchList[0].phase); }
 		public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key) || key == KeyCode.Mouse0 && GetMouseButtonDown(0); }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && (mouseDown || Touched(TouchPhase.Began)); }
-		public static bool GetMouseButton(int button) { return button == 0 && (mouseHeld || touchList.Length > 0 && !GetMouseButtonUp(0)); }
-		public static bool GetMouseButtonUp(int button) { return button == 0 && (mouseUp || Touched(TouchPhase.Ended, TouchPhase.Canceled)); }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && touchList.Length > 0 && touchList[0].phase == TouchPhase.Began; }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0; }
 		public static float GetAxisRaw(string axisName) { return GetAxis(axisName); }
-		public static bool GetButton(string buttonName) { bool b; return buttons.TryGetValue(buttonName, out b) && b; }
-		public static bool GetButtonDown(string buttonName) { return buttonsDown.Contains(buttonName); }
-		public static string[] GetJoystickNames() { return joystickNames.ToArray(); }
+		// no gamepad is attached to the host
+		public static bool GetButton(string buttonName) { return false; }
+		public static bool GetButtonDown(string buttonName) { return false; }
+		public static string[] GetJoystickNames() { return new string[0]; }
 	}
 
-	public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, Repaint, Layout }
+	public enum EventType { KeyDown, KeyUp, Repaint }
 
 	public class Event
 	{
@@ -75,7 +64,7 @@ namespace UnityEngine
 		public bool isKey { get { return type == EventType.KeyDown || type == EventType.KeyUp; } }
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, LinuxEditor }
+	public enum RuntimePlatform { WindowsEditor, Android }
 
 	public class AsyncOperation : YieldInstruction
 	{
@@ -86,7 +75,7 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static string identifier { get { return "com.game.app"; } }
 		public static string productName { get { return "Game"; } }
 		public static int loadedLevel { get { return Host.current.index; } }
@@ -97,7 +86,6 @@ namespace UnityEngine
 		public static AsyncOperation LoadLevelAsync(int index) { return Host.RequestLevel(Host.SceneAt(index), new AsyncOperation()); }
 		public static AsyncOperation LoadLevelAsync(string name) { return Host.RequestLevel(Host.SceneNamed(name), new AsyncOperation()); }
 		public static void OpenURL(string url) { Console.WriteLine("OpenURL: " + url); }
-		public static void Quit() { Host.Quit(); }
 	}
 
 	public static class SleepTimeout
@@ -146,7 +134,6 @@ namespace UnityEngine
 		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { Prefs[key] = value; }
 		public static void SetFloat(string key, float value) { Prefs[key] = value; }
 		public static void SetString(string key, string value) { Prefs[key] = value; }
@@ -170,9 +157,7 @@ namespace UnityEngine
 		public static void LogError(object message) { Console.WriteLine("Error: " + message); }
 		public static void LogException(Exception exception) { Console.WriteLine("Exception: " + exception); }
 		public static void LogException(Exception exception, Object context) { LogException(exception); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
@@ -185,12 +170,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal string methodName;
 		internal readonly Stack<System.Collections.IEnumerator> stack = new Stack<System.Collections.IEnumerator>();
 		internal float resumeAt;
 		internal int started;

@@ -38,8 +38,6 @@ namespace UnityEngine
 
 		static readonly List<KeyCode> pendingKeys = new List<KeyCode>();
 		static readonly List<Touch> pendingTouches = new List<Touch>();
-		static readonly HashSet<string> pendingButtons = new HashSet<string>();
-		static bool pendingMouseDown, pendingMouseUp;
 
 		public static float frameTime = 0.02f;
 
@@ -69,17 +67,10 @@ namespace UnityEngine
 			Time.fixedDeltaTime = 0.02f;
 			pendingKeys.Clear();
 			pendingTouches.Clear();
-			pendingButtons.Clear();
-			pendingMouseDown = pendingMouseUp = false;
 			ClearFrameInput();
 			Input.axes.Clear();
-			Input.buttons.Clear();
 			Input.acceleration = Vector3.zero;
-			Input.mousePosition = Vector3.zero;
-			Input.mouseHeld = false;
-			Input.joystickNames = new string[0];
 			Event.current = null;
-			Application.platform = RuntimePlatform.Android;
 			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			GUI.drawn.Clear();
 			AudioListener.volume = 1;
@@ -89,7 +80,6 @@ namespace UnityEngine
 			// the services' stand-ins start anew too
 			GoogleMobileAds.Api.RewardBasedVideoAd.Reset();
 			UnityEngine.Advertisements.Advertisement.isInitialized = false;
-			Firebase.Analytics.FirebaseAnalytics.collectionEnabled = false;
 		}
 
 		// input for the next frame
@@ -97,22 +87,9 @@ namespace UnityEngine
 		public static void Touch(Vector2 screenPixel, TouchPhase phase, int fingerId = 0) {
 			pendingTouches.Add(new Touch { fingerId = fingerId, position = screenPixel, phase = phase, tapCount = 1 });
 		}
-		public static void SetMouse(Vector3 position, bool button0Down) {
-			Input.mousePosition = position;
-			pendingMouseDown = button0Down && !Input.mouseHeld;
-			pendingMouseUp = !button0Down && Input.mouseHeld;
-			Input.mouseHeld = button0Down;
-		}
 		// input that stays until changed
 		public static void SetAcceleration(Vector3 a) { Input.acceleration = a; }
 		public static void SetAxis(string name, float value) { Input.axes[name] = value; }
-		public static void SetButton(string name, bool down) {
-			if (down && !Input.GetButton(name))
-				pendingButtons.Add(name);
-			Input.buttons[name] = down;
-		}
-		public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
-		public static void SetJoysticks(params string[] names) { Input.joystickNames = names; }
 
 		public static IList<string> Drawn { get { return GUI.drawn.AsReadOnly(); } }
 		public static IEnumerable<GameObject> AllObjects() { return objects.ToArray(); }
@@ -129,15 +106,9 @@ namespace UnityEngine
 			foreach (KeyCode k in pendingKeys)
 				Input.keysDown.Add(k);
 			Input.touchList = pendingTouches.ToArray();
-			foreach (string b in pendingButtons)
-				Input.buttonsDown.Add(b);
-			Input.mouseDown = pendingMouseDown;
-			Input.mouseUp = pendingMouseUp;
 			KeyCode pressed = pendingKeys.FirstOrDefault();
 			pendingKeys.Clear();
 			pendingTouches.Clear();
-			pendingButtons.Clear();
-			pendingMouseDown = pendingMouseUp = false;
 
 			RunStarts();
 			fixedTime += Time.deltaTime;
@@ -171,9 +142,7 @@ namespace UnityEngine
 
 		static void ClearFrameInput() {
 			Input.keysDown.Clear();
-			Input.buttonsDown.Clear();
 			Input.touchList = new Touch[0];
-			Input.mouseDown = Input.mouseUp = false;
 		}
 
 		public static void Quit() {
@@ -426,7 +395,7 @@ namespace UnityEngine
 					: new[] { type.IsInstanceOfType(arg) ? arg : type.IsEnum ? Enum.ToObject(type, arg) : Convert.ChangeType(arg, type) });
 				IEnumerator routine = result as IEnumerator;
 				if (routine != null)
-					StartCoroutine(mb, routine, m.Name);
+					StartCoroutine(mb, routine);
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException);
 			}
@@ -469,12 +438,12 @@ namespace UnityEngine
 
 		// ---- coroutines
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name) {
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine) {
 			if (!owner.gameObject.activeInHierarchy) {
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine c = new Coroutine { owner = owner, methodName = name };
+			Coroutine c = new Coroutine { owner = owner };
 			c.stack.Push(routine);
 			Step(c);
 			if (!c.done)

@@ -66,8 +66,6 @@ namespace UnityEngine
 
 	public class SpriteRenderer : Renderer
 	{
-		public Sprite sprite;
-		public Color color = Color.white;
 	}
 
 	public class ParticleRenderer : Renderer
@@ -97,17 +95,14 @@ namespace UnityEngine
 		public bool GetBool(string name) { return trueBools.Contains(name); }
 	}
 
-	public enum WrapMode { Default = 0, Once = 1, Clamp = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Loop = 2 }
 
 	public class AnimationClip : Object
 	{
-		public float length;
 	}
 
 	public class AnimationState
 	{
-		public string name;
-		public AnimationClip clip;
 		public float speed = 1f;
 	}
 
@@ -122,7 +117,7 @@ namespace UnityEngine
 		}
 
 		public void AddClip(AnimationClip clip, string newName) {
-			states[newName] = new AnimationState { name = newName, clip = clip };
+			states[newName] = new AnimationState();
 		}
 
 		public bool Play(string animation) {
@@ -132,8 +127,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void Stop() { playing = null; }
-		public bool isPlaying { get { return playing != null; } }
 		public bool IsPlaying(string name) { return playing == name; }
 	}
 }
