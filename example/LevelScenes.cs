@@ -108,7 +108,7 @@ public static partial class Scenes
 		intro.player = player;
 		intro.playerCamera = camera;
 		intro.knifeWeapon = pw.weaponOrder[1].GetComponent<WeaponBehavior>();
-		intro.knife = LevelAt(Obj("KnifePickup", null, "PickUp"), 2, 1, 6);
+		intro.knife = LevelAt(Obj("KnifePickup", null, "PickUp"), 2.3f, 1, 4.6f);
 		intro.knife.AddComponent<SphereCollider>();
 		intro.knife.AddComponent<WeaponPickup>().weapon = intro.knifeWeapon;
 		pickUpButton knifeIcon = Obj<pickUpButton>("KnifeIcon", intro.knife);

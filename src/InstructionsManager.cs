@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class InstructionsManager : MonoBehaviour {
 
-	// Seconds an instruction shows before the next waiting one replaces it; the last stays up.
+	// Seconds (unscaled, so also while paused) an instruction shows before the next waiting one replaces it; the last stays up.
 	public float showTime = 4f;
 	Queue<string> waiting = new Queue<string>();
 	string showing;
@@ -23,7 +23,7 @@ public class InstructionsManager : MonoBehaviour {
 	}
 
 	void Update () {
-		if (waiting.Count > 0 && Time.time - shownAt >= showTime) {
+		if (waiting.Count > 0 && Time.unscaledTime - shownAt >= showTime) {
 			Show(waiting.Dequeue());
 		}
 	}
@@ -31,7 +31,7 @@ public class InstructionsManager : MonoBehaviour {
 	// Instructions are the children named by their id; the radio child is left alone.
 	void Show (string id) {
 		showing = id;
-		shownAt = Time.time;
+		shownAt = Time.unscaledTime;
 		foreach (Transform child in transform) {
 			if (!child.GetComponent<GHQCommunication>()) {
 				child.gameObject.SetActive(child.name == id);

@@ -53,9 +53,9 @@ public class CommandoJobTests : CommandoTest
 		Play(2);
 		Transform icon = T("KnifeIcon").GetChild(0);
 		Assert.False(icon.gameObject.activeSelf);
-		Walk(1);
+		Walk(0.5f);
 		Host.Run(0.4f);
-		Assert.InRange(T("Player").position.z, 3.8f, 4.1f);
+		Assert.InRange(T("Player").position.z, 1.9f, 2.1f);
 		Assert.True(icon.gameObject.activeSelf);
 		Assert.True(PickButtonDrawn);
 		Assert.True(Shown("TapToPick"));
@@ -193,7 +193,7 @@ public class CommandoRuleTests : CommandoTest
 		Assert.False(PickButtonDrawn);
 		Do("key Escape");
 		Host.SetAxis("Vertical", -1);
-		Host.Run(1);
+		Host.Run(1.5f);
 		Host.SetAxis("Vertical", 0);
 		Assert.False(PickButtonDrawn);
 		Assert.False(T("BombKitIcon").GetChild(0).gameObject.activeSelf);

@@ -428,10 +428,6 @@ public class LevelMissionTests : LevelTest
 	{
 		Play(4);
 		Assert.True(Shown("mission_4"));
-		Host.Run(4);
-		Assert.True(Shown("what_to_do"));
-		Host.Run(4);
-		Assert.True(Shown("explosive_material"));
 		Do("destroy Enemy1");
 		Do("destroy Enemy2");
 		Host.Run(0.3f);
@@ -439,8 +435,14 @@ public class LevelMissionTests : LevelTest
 		Do("destroy Enemy3");
 		Host.Run(0.3f);
 		Assert.True(Shown("LevelEndMarker"));
-		Walk(7.5f);
+		Walk(3.5f);
+		Assert.True(Shown("what_to_do"));
+		Walk(4);
+		Assert.True(Shown("explosive_material"));
 		Assert.Equal(GameStatus.Clear, Status);
+		// the clear stops time; the complete instruction still gets its turn
+		Host.Run(4);
+		Assert.True(Shown("mission_complete"));
 	}
 
 	[Fact]
@@ -449,21 +451,22 @@ public class LevelMissionTests : LevelTest
 		Play(5);
 		Assert.Equal("2 / 2", Text("Inventory"));
 		Assert.Equal("03:00", Text("BombTimerText"));
-		Walk(2);
+		Walk(1.5f);
 		Host.Run(0.4f);
 		Assert.True(Shown("TapToPick"));
 		Do("touch 1200 460 Began");
 		Host.Run(0.4f);
 		Assert.False(Shown("BombKit"));
 		Assert.True(Shown("BombButton"));
+		Assert.True(Shown("KnifePickup"));
 		Do("call Inventory RemoveBomb");
 		Do("call Inventory RemoveBomb");
 		// the bombs planted, shown once mission_5 has had its 4 s
-		Host.Run(0.8f);
+		Host.Run(1.3f);
 		Assert.Equal("0 / 2", Text("Inventory"));
 		Assert.True(Shown("all_bombs_planted"));
 		Assert.True(Shown("LevelEndMarker"));
-		Walk(6);
+		Walk(6.5f);
 		Assert.Equal(GameStatus.Clear, Status);
 		Play(5);
 		Assert.False(Shown("BombButton"));

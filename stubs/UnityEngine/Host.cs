@@ -61,7 +61,7 @@ namespace UnityEngine
 			pendingOp = null;
 			building = false;
 			fixedTime = 0;
-			Time.time = Time.deltaTime = Time.levelLoadTime = 0;
+			Time.time = Time.unscaledTime = Time.deltaTime = Time.levelLoadTime = 0;
 			Time.frameCount = 0;
 			Time.timeScale = 1;
 			Time.fixedDeltaTime = 0.02f;
@@ -103,6 +103,7 @@ namespace UnityEngine
 			Time.frameCount++;
 			Time.deltaTime = frameTime * Time.timeScale;
 			Time.time += Time.deltaTime;
+			Time.unscaledTime += frameTime;
 			foreach (KeyCode k in pendingKeys)
 				Input.keysDown.Add(k);
 			Input.touchList = pendingTouches.ToArray();
