@@ -382,7 +382,7 @@ public class AdsManager : MonoBehaviour
 
             // The last two arguments are x and y offsets from the top-left corner instead of a
             // fixed AdPosition.
-            bannerViewMedium = new BannerView("YOUR_ADMOB_MEDIUM_BANNER_ID", AdSize.MediumRectangle, 0, 50);
+            bannerViewMedium = new BannerView(AdmobBanner, AdSize.MediumRectangle, 0, 50);
             AdRequest request = new AdRequest.Builder().Build();
 
             bannerViewMedium.LoadAd(request);
@@ -532,7 +532,9 @@ public class AdsManager : MonoBehaviour
             }
 
             // An InterstitialAd can be shown only once, so a fresh object is built each time, with
-            // its own handlers and its own request.
+            // its own handlers and its own request; the one it replaces is destroyed first.
+            if (interstitial != null)
+                interstitial.Destroy();
             interstitial = new InterstitialAd(AdmobInterital);
             // Called when an ad request has successfully loaded.
             interstitial.OnAdLoaded += HandleOnAdLoaded;
@@ -648,12 +650,10 @@ public class AdsManager : MonoBehaviour
     }
     public void FB_HideBanner()
     {
-        // Like the show flags, this is written only while Removeads is 0.
-        if (PlayerPrefs.GetInt("Removeads") == 0)
-        {
-            PlayerPrefs.SetInt("DestroyefbBanner", 1);
-            PlayerPrefs.Save();
-        }
+        // Unlike the show flags, this is written whatever Removeads is, so a banner shown before
+        // the ads were removed can still be destroyed.
+        PlayerPrefs.SetInt("DestroyefbBanner", 1);
+        PlayerPrefs.Save();
     }
 
 
@@ -668,11 +668,8 @@ public class AdsManager : MonoBehaviour
     }
     public void FB_HideBanner_Rectangle()
     {
-        if (PlayerPrefs.GetInt("Removeads") == 0)
-        {
-            PlayerPrefs.SetInt("DestroyefbBannerMedium", 1);
-            PlayerPrefs.Save();
-        }
+        PlayerPrefs.SetInt("DestroyefbBannerMedium", 1);
+        PlayerPrefs.Save();
 
     }
 
@@ -688,11 +685,8 @@ public class AdsManager : MonoBehaviour
 
     public void FB_HideIntertial()
     {
-        if (PlayerPrefs.GetInt("Removeads") == 0)
-        {
-            PlayerPrefs.SetInt("FB_InterDestroye", 1);
-            PlayerPrefs.Save();
-        }
+        PlayerPrefs.SetInt("FB_InterDestroye", 1);
+        PlayerPrefs.Save();
 
     }
 
@@ -942,7 +936,7 @@ public class AdsManager : MonoBehaviour
                         Firebase.Analytics.FirebaseAnalytics.UserPropertySignUpMethod,
                         "Google");
 
-                        Firebase.Analytics.FirebaseAnalytics.SetUserId("uber_user_510");
+                        Firebase.Analytics.FirebaseAnalytics.SetUserId(SystemInfo.deviceUniqueIdentifier);
 
                         // The TimeSpan fields are hours, minutes and seconds: a session needs at
                         // least 10 seconds to count, and it ends after 30 minutes of inactivity.

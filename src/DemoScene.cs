@@ -51,9 +51,10 @@ public class DemoScene : MonoBehaviour
     {
         if (currentValue >= 0)
         {
-            // Back plays the clip at the current index first and only then steps the index down.
-            animName = anim[currentValue % anim.Length].name;
-            animat.AddClip(anim[currentValue % anim.Length], animName);
+            // Back plays the clip before the one now showing, two below the index, then steps the
+            // index down.
+            animName = anim[(currentValue + anim.Length * 2 - 2) % anim.Length].name;
+            animat.AddClip(anim[(currentValue + anim.Length * 2 - 2) % anim.Length], animName);
             animat.Play(animName);
             if (currentValue > 0)
             {

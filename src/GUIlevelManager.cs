@@ -3,7 +3,7 @@ using UnityEngine;
 public class GUIlevelManager : MonoBehaviour {
 
 	public static GUIlevelManager instance;
-	int selectedLevel = 1;
+	public int selectedLevel = 1;
 
 	void Awake () {
 		instance = this;

@@ -60,9 +60,9 @@ public class LevelController : MonoBehaviour {
 				if(isEnvLevel){
 					// The environment load fills the bar from 0 to 0.5, and the level load fills
 					// it from 0.5 to 1.
-					loadingSlider.value = Mathf.Clamp(loadingObj.progress, 0f, 0.5f);
+					loadingSlider.value = loadingObj.progress * 0.5f;
 				}else{
-					loadingSlider.value = Mathf.Clamp(loadingObj.progress, 0.5f, 1f);
+					loadingSlider.value = 0.5f + loadingObj.progress * 0.5f;
 				}
 			}else {
 				loadingSlider.transform.parent.parent.gameObject.SetActive(false);
@@ -101,6 +101,8 @@ public class LevelController : MonoBehaviour {
 	}
 
 	public void LoadEnvPlusLevel(int index){
+		// A load the player starts replaces the delayed start load.
+		CancelInvoke("CallLate");
 		NextLevelIndex = index;
 		isSameEnvSelection (index);
 		// The environment is kept only when the next level uses the same one.

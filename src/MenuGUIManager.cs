@@ -132,7 +132,7 @@ public class MenuGUIManager : MonoBehaviour {
         if (Level != null) {
             LevelLoader.transform.parent.gameObject.SetActive(true);
         }
-        AdsManager.Instance.LogEvent("level " + Level);
+        AdsManager.Instance.LogEvent("level " + GUIlevelManager.instance.selectedLevel);
     }
     /// <summary>
     /// status is the new state. The static is set to its opposite first, because the toggle stores
@@ -182,7 +182,7 @@ public class MenuGUIManager : MonoBehaviour {
     }
     static bool AdmobInterstitialIDCalled = false;
     public IEnumerator ShowAllMenuAds() {
-        if (AdmobInterstitialIDCalled) yield return null;
+        if (AdmobInterstitialIDCalled) yield break;
         AdmobInterstitialIDCalled = true;
         print("wait ShowAllMenuAds");
         yield return new WaitForSeconds(0.5f);

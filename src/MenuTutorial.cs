@@ -123,11 +123,11 @@ public class MenuTutorial : MonoBehaviour {
 
     void Update() {
         text.text = "gamePadDemoShouldPlay " + gamePadDemoShouldPlay + " isGamePadStatus " + PlayerControlsSwitch.isGamePadStatus+ " SwitchGamePadOn " + GUIEvents.SwitchGamePadOn;
-        // If the gamepad connection differs from what this mode expects, a notice shows and the
-        // demo ends two seconds later.
+        // If the gamepad connection differs from what this mode expects during the demo, a notice
+        // shows and the demo ends two seconds later, once.
         if (gamePadDemoShouldPlay)
         {
-            if(!PlayerControlsSwitch.isGamePadStatus)
+            if(!PlayerControlsSwitch.isGamePadStatus && demoStarted && !IsInvoking("EndDemoPlay"))
             {
                 InterruptDialog.GetComponent<Text>().text = "Your GamePad Is disconnected";
                 InterruptDialog.SetActive(true);
@@ -136,7 +136,7 @@ public class MenuTutorial : MonoBehaviour {
         }
         else
         {
-            if (PlayerControlsSwitch.isGamePadStatus)
+            if (PlayerControlsSwitch.isGamePadStatus && demoStarted && !IsInvoking("EndDemoPlay"))
             {
                 InterruptDialog.SetActive(true);
                 InterruptDialog.GetComponent<Text>().text = "Your GamePad Is connected";
@@ -206,8 +206,8 @@ public class MenuTutorial : MonoBehaviour {
                 if (currentControlIndex == 6)
                 {
                     // Step 6 needs button 0 pressed while the Y or 6th axis is held, then advances
-                    // two seconds later.
-                    if (Input.GetButtonDown("joystick button 0"))
+                    // two seconds later; a press while that step is pending is ignored.
+                    if (Input.GetButtonDown("joystick button 0") && !IsInvoking("NextControl"))
                     {
                         if (Input.GetAxisRaw("Y axis") != 0 || Input.GetAxisRaw("6th axis") != 0)
                             Invoke("NextControl", 2);
@@ -215,7 +215,7 @@ public class MenuTutorial : MonoBehaviour {
                 }
                 else
                 if (currentControlIndex == 7)
-                        if (Input.GetButtonDown("joystick button 4"))
+                        if (Input.GetButtonDown("joystick button 4") && !IsInvoking("NextControl"))
                             Invoke("NextControl", 1);
             }
         }

@@ -51,11 +51,11 @@ public class ShineEffect : MonoBehaviour
     public void NextTarget()
     {
         objs[currentIndex].gameObject.SetActive(false);
-        int _currentIndex = (int)Random.Range(0, (float)objs.Length);
+        int _currentIndex = Random.Range(0, objs.Length);
         // Never picks the same child twice in a row.
         while (_currentIndex == currentIndex)
         {
-            _currentIndex = (int)Random.Range(0, (float)objs.Length);
+            _currentIndex = Random.Range(0, objs.Length);
 
         }
         currentIndex = _currentIndex;

@@ -10,7 +10,7 @@ public class AdsTests : MenuTest
 		Menu();
 		Assert.Contains("TopRight): shown", Out(() => Do("call MenuGUIManager MenuStartButton_Click")));
 		string log = Out(() => Do("call MenuTutorial StartDemoPlay"));
-		Assert.Contains("(300x250 at 0,50): hidden", log);
+		Assert.Contains("BannerView ca-app-pub-3940256099942544/6300978111 (300x250 at 0,50): hidden", log);
 		Assert.Contains("TopRight): hidden", log);
 		Do("call MenuTutorial EndDemoPlay");
 		Assert.Contains("Advertisement: show default placement: Finished", Out(() => Do("call MenuGUIManager MenuQuitButton_Click")));

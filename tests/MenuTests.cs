@@ -16,6 +16,7 @@ public abstract class MenuTest : HostTest, IDisposable
 	void IDisposable.Dispose()
 	{
 		MyAudioSettings.background = MyAudioSettings.soundEffects = 1;
+		PlayerControlsSwitch.isGamePadStatus = false;
 		Dispose();
 	}
 
@@ -35,6 +36,7 @@ public class MenuTests : MenuTest
 		string log = Out(() => { Load("splash"); Host.Run(3.8f); });
 		Assert.Equal(4, log.Split('\n').Count(l => l.StartsWith("BannerView") && l.Contains("hidden")));
 		Assert.Contains("FirebaseAnalytics: collection enabled", log);
+		Assert.Contains("FirebaseAnalytics: user id " + SystemInfo.deviceUniqueIdentifier, log);
 		Assert.Equal("splash", Application.loadedLevelName);
 		Host.Run(0.5f);
 		Assert.Equal("NightMenuScene", Application.loadedLevelName);
@@ -116,6 +118,19 @@ public class MenuTests : MenuTest
 		Assert.False(Shown("LoadingScreen"));
 	}
 
+	// the first menu's delayed start load, 8 s in, does not stop a level the player started just before
+	[Fact]
+	public void ALevelStartedJustBeforeTheDelayedStartLoadStillLoads()
+	{
+		LevelController.adCallOnlyOnce = true;
+		Menu();
+		Host.Run(7.8f);
+		Do("call GUIlevelManager SelectLevel 1");
+		Do("call MenuGUIManager MapLoadLevel");
+		Host.Run(2);
+		Assert.Equal(2, Application.loadedLevel);
+	}
+
 	[Fact]
 	public void TheTutorialShowsEachStepThenTheEndDialogAndEndingRestoresTheMenu()
 	{
@@ -141,6 +156,25 @@ public class MenuTests : MenuTest
 		Assert.True(Shown("MenuCanvas") && Shown("LiveView") && !Shown("TutorialCanvas") && !Shown("CompleteDialog"));
 		Assert.Equal(Vector3.zero, player.position);
 		Assert.True(Go("Text0").activeSelf);
+	}
+
+	// a gamepad that does not match the demo's mode ends the demo once, and the menu without a demo is left alone
+	[Fact]
+	public void AGamepadChangeEndsTheRunningDemoOnce()
+	{
+		Menu();
+		PlayerControlsSwitch.isGamePadStatus = true;
+		Host.Run(2.1f);
+		Assert.False(Shown("InterruptDialog"));
+		Do("call MenuTutorial StartDemoPlay");
+		Host.Run(1);
+		Assert.True(Shown("InterruptDialog") && Shown("TutorialCanvas"));
+		Host.Run(1.1f);
+		Assert.True(Shown("MenuCanvas") && !Shown("TutorialCanvas") && !Shown("InterruptDialog"));
+		PlayerControlsSwitch.isGamePadStatus = false;
+		Do("call MenuTutorial StartDemoPlay");
+		Host.Run(0.5f);
+		Assert.True(Shown("TutorialCanvas"));
 	}
 
 	[Fact]
@@ -187,6 +221,8 @@ public class MenuTests : MenuTest
 			Do("call DemoScene Next");
 		Assert.Equal("Fire", Find<Text>("MenuCanvas/AnimName").text);
 		Assert.True(Find<Animation>("DemoScene").IsPlaying("Fire"));
+		Do("call DemoScene Back");
+		Assert.Equal("Run", Find<Text>("MenuCanvas/AnimName").text);
 		Do("call DemoScene Back");
 		Assert.Equal("Idle", Find<Text>("MenuCanvas/AnimName").text);
 		Assert.Contains("yes", Out(() => Do("call testeeee entr")));

@@ -1,4 +1,4 @@
-// Stand-in for Unity's runtime services (engine stand-in): time, input, application, screen, PlayerPrefs, console, coroutines.
+// Stand-in for Unity's runtime services (engine stand-in): time, input, application, screen, device id, PlayerPrefs, console, coroutines.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -100,6 +100,12 @@ namespace UnityEngine
 		public static int width { get { return 1920; } }
 		public static int height { get { return 1080; } }
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
+	}
+
+	// the device is this machine
+	public static class SystemInfo
+	{
+		public static string deviceUniqueIdentifier { get { return Environment.MachineName; } }
 	}
 
 	public static class PlayerPrefs
