@@ -35,14 +35,17 @@ public class AutoClimbStairs : MonoBehaviour {
 
 	void OnTriggerStay(Collider col)
 	{
-		InputControl.instance.moveY = 1f;
+		if (col.tag == "Player")
+			InputControl.instance.moveY = 1f;
 	}
 
 	void OnTriggerExit(Collider col)
 	{
-		// An exit by any collider restores the saved pitch and stops forward input.
-		climbNow = false;
-		sml.rotationY = rotationY;
-		InputControl.instance.moveY = 0f;
+		// The player's exit restores the saved pitch and stops forward input.
+		if (col.tag == "Player") {
+			climbNow = false;
+			sml.rotationY = rotationY;
+			InputControl.instance.moveY = 0f;
+		}
 	}
 }

@@ -114,12 +114,14 @@ public class CameraClimber : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Any collider leaving clears the player and the shared canClimb flag.
+	/// The player leaving clears the player and the shared canClimb flag.
 	/// </summary>
 	void OnTriggerExit(Collider col){
 		//no longer climbing now
-		canClimb = false;
-		player = null;
+		if(col.tag == "Player"){
+			canClimb = false;
+			player = null;
+		}
 	}
 	
 	/// <summary>

@@ -30,7 +30,8 @@ public class GUIUpdatePlayMode : MonoBehaviour {
   public Text txt_Timer;
   public PlayerWeapons playerWeapons;
   public FPSRigidBodyWalker fpsRigidBodyWalker;
-  private bool isRunning;
+  // true until Start starts the loop, so the OnEnable before Start does not start a second one
+  private bool isRunning = true;
 	public GameObject btnBomb;
   [HideInInspector]
 	public bool enableBombTimer;
@@ -48,7 +49,8 @@ public class GUIUpdatePlayMode : MonoBehaviour {
 
 		// Falls back from the inspector value to the object tagged "gun", then to the camera's
 		// weapon object, so a scene without either reference still works.
-		playerWeapons = playerWeapons ? playerWeapons : GameObject.FindGameObjectWithTag("gun").GetComponent<PlayerWeapons>() ;
+		GameObject gun = GameObject.FindGameObjectWithTag("gun");
+		playerWeapons = playerWeapons ? playerWeapons : gun ? gun.GetComponent<PlayerWeapons>() : null ;
 		playerWeapons = playerWeapons ? playerWeapons : Camera.main.transform.GetComponent<CameraKick>().weaponObj.GetComponent<PlayerWeapons>() ;
     fpsRigidBodyWalker = fpsRigidBodyWalker ? fpsRigidBodyWalker : InputControl.instance.gameObject.GetComponent<FPSRigidBodyWalker>() ;
 

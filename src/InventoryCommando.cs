@@ -5,7 +5,7 @@ public class InventoryCommando : MonoBehaviour {
 	public Text counter;
 	public static InventoryCommando instance;
 	public int bomb = -1;
-	[SerializeField]
+	[field: SerializeField]
 	public int bombs { get; private set; }
 	public int total = 6;
 
@@ -29,7 +29,7 @@ public class InventoryCommando : MonoBehaviour {
 	}
 
 	public void AddBomb() {
-		if(bombs <= 6) {
+		if(bombs < total) {
 			bombs++;
 			print("bombs = " + bombs);
 		}
@@ -37,7 +37,7 @@ public class InventoryCommando : MonoBehaviour {
 
 
 	public void RemoveBomb() {
-		if (bombs >= 0) {
+		if (bombs > 0) {
 			bombs--;
 		}
 	}

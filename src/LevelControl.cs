@@ -393,7 +393,7 @@ public class LevelControl : MonoBehaviour {
 			Time.timeScale = 1f;
 		}
 	}
-	private void OnApplicationPauses (bool pauseStatus) {
+	private void OnApplicationPause (bool pauseStatus) {
 		if(pauseStatus && !HealthRecoveryDialog.activeInHierarchy && !CoinsDialog.activeInHierarchy
 		  && Application.platform != RuntimePlatform.WindowsEditor) {
 			GameStatusChange(GameStatus.Pause);

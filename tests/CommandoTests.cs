@@ -256,6 +256,34 @@ public class CommandoRuleTests : CommandoTest
 		Assert.Equal(10, look.rotationY);
 	}
 
+	// a crate leaving the ladder's or the stairs' trigger does not forget the player there
+	[Fact]
+	public void OnlyThePlayerLeavingTheLadderOrTheStairsCounts()
+	{
+		Play(2);
+		GameObject crate = new GameObject("Crate");
+		crate.AddComponent<SphereCollider>();
+		crate.AddComponent<Rigidbody>().isKinematic = true;
+		crate.transform.position = T("LadderBottom").position;
+		Host.Frame();
+		Walk(3.4f);
+		Host.Run(0.4f);
+		crate.transform.position = T("Stairs").position;
+		Host.Frame();
+		Do("call ClimbButton Climb");
+		Assert.True(Go("LadderCamera").GetComponent<Camera>().enabled);
+		Do("call LadderCamera DoneClimbingUp");
+		T("Player").position = Vector3.zero;
+		SmoothMouseLook look = Find<SmoothMouseLook>("CameraHolder");
+		look.rotationY = 10;
+		Walk(5.2f);
+		Assert.Equal(85, look.rotationY);
+		crate.transform.position = Vector3.zero;
+		Host.Frame();
+		Assert.Equal(85, look.rotationY);
+		Assert.Equal(1, InputControl.instance.moveY);
+	}
+
 	[Theory]
 	[InlineData("Enemy1", 12f, 30f, 0f, true)]
 	[InlineData("Enemy1", 12f, 0f, -3f, false)]

@@ -389,6 +389,18 @@ public class LevelHudTests : LevelTest
 			Assert.Equal(on ? Color.white.r : 0.5f, Go("SilencerButton").GetComponent<Image>().color.r);
 		}
 	}
+
+	[Fact]
+	public void WithoutItsWeaponsSetOrTaggedTheHudTakesThemFromTheCamera()
+	{
+		Play(2);
+		GUIUpdatePlayMode hud = Go("HUD").GetComponent<GUIUpdatePlayMode>();
+		hud.playerWeapons = null;
+		Go("Weapons").tag = "Untagged";
+		GUIUpdatePlayMode copy = ((GameObject)UnityEngine.Object.Instantiate(hud.gameObject, Vector3.zero, Quaternion.identity)).GetComponent<GUIUpdatePlayMode>();
+		Host.Frame();
+		Assert.Same(Go("Weapons").GetComponent<PlayerWeapons>(), copy.playerWeapons);
+	}
 }
 
 public class LevelMissionTests : LevelTest

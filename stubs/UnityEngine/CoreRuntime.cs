@@ -189,6 +189,7 @@ namespace UnityEngine
 
 	public sealed class HideInInspector : Attribute { }
 
+	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class SerializeField : Attribute { }
 }
 
