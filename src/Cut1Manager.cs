@@ -28,7 +28,8 @@ public class Cut1Manager : MonoBehaviour {
 		for (int i = 0; i<en.Length; i++) {
 
 				
-			Destroy(en[i].gameObject);
+			if (en[i])
+				Destroy(en[i].gameObject);
 			
 			print("des");
 				}

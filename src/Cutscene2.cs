@@ -22,7 +22,8 @@ public class Cutscene2 : MonoBehaviour {
 		for (int i = 0; i<en.Length; i++) {
 			
 			
-			Destroy(en[i].gameObject);
+			if (en[i])
+				Destroy(en[i].gameObject);
 			
 			print("des");
 		}
@@ -48,7 +49,8 @@ public class Cutscene2 : MonoBehaviour {
 		for (int i = 0; i<en.Length; i++) {
 
 			
-			Destroy(en[i].gameObject);
+			if (en[i])
+				Destroy(en[i].gameObject);
 			
 			print("des");
 		}

@@ -33,8 +33,8 @@ public class DamageManager : MonoBehaviour {
             Camera.main.GetComponent<shakerJS>().shake = 1;
         }
 
-        //If health is below 0, return
-        if (HP < 0)
+        //If health is already 0 or below (dead), return
+        if (HP <= 0)
             return;
         //If the array 'HitSound' has sounds in it (not empty), play the sound(s)
         if (HitSound.Length > 0 && PlayerPrefs.GetInt("sound", 1) == 1) {

@@ -38,7 +38,7 @@ HealthbarPos= (Vector2)Camera.main.WorldToScreenPoint(transform.position+new Vec
             GUI.DrawTexture(new Rect(HealthbarPos.x  - HealthWidth / 2,
                 Screen.height - (HealthbarPos.y) - Screen.height*0.025f,HealthWidth, Screen.height*0.009f ), HealthTex);
 			
-			GUI.DrawTexture(new Rect(HealthbarPos.x  - HealthWidth / 2,
+			GUI.DrawTexture(new Rect(HealthbarPos.x  - wid / 2,
                 Screen.height - (HealthbarPos.y)- Screen.height*0.025f , wid, Screen.height*0.01f), HealthTex1);
 		}
 		}

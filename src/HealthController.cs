@@ -111,7 +111,7 @@ public GameObject CalliberateButton;
 		I3.sprite = Empty;
 		I2.sprite = Empty;
 		}
-		else if(per>=2 && per<10){
+		else if(per<10){
 		I10.sprite = Empty;
 		I9.sprite = Empty;
 		I8.sprite = Empty;

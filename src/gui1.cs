@@ -155,6 +155,9 @@ float Php, PhpTemp;
 	{
 		if (!MF.activeInHierarchy && !MC.activeInHierarchy && !GMissileBundle.activeInHierarchy)
 		{
+			// A pause still on its way to stopping time is called off.
+			CancelInvoke("mediation");
+			CancelInvoke("timeStop");
 			Time.timeScale = 1;
 			p = false;
 			// Recalibrates tilt on resume so the hold during the pause becomes the new neutral.

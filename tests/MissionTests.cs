@@ -128,6 +128,12 @@ public class MissionTests : MissionTest
 		Assert.Empty(Host.Drawn);
 		Do("call GUI unpause");
 		Assert.Equal(1, Time.timeScale);
+		// unpaused before time stopped: time goes on
+		Do("call GUI pause");
+		Do("wait 0.2");
+		Do("call GUI unpause");
+		Do("wait 0.4");
+		Assert.Equal(1, Time.timeScale);
 		for (int i = 0; i < 6; i++)
 			Missile();
 		Do("wait 2");
@@ -208,10 +214,10 @@ public class MissionTests : MissionTest
 		Assert.Equal(x, bomber.position.x);
 		Do("wait 0.3");
 		Assert.True(bomber.position.x < x);
-		// then on at the scene's 2 m/s
+		// then on, its speed (2 m/s in the scene) brought down to 1 m/s
 		x = bomber.position.x;
 		Do("wait 1");
-		Assert.InRange(x - bomber.position.x, 1.9f, 2.1f);
+		Assert.InRange(x - bomber.position.x, 0.9f, 1.1f);
 	}
 
 	// job 28: Escape goes back to tm; when the fuel time is over scene 0 is loaded; (job 12) replay reloads, Menu leaves
@@ -247,7 +253,7 @@ public class MissionTests : MissionTest
 
 public class MissionRuleTests : MissionTest
 {
-	// cash is paid by the exact name; a copy's "(Clone)" name pays nothing; every enemy lowers the count left
+	// cash is paid once by the exact name; a copy's "(Clone)" name pays nothing; every enemy lowers the count left once
 	[Theory]
 	[InlineData("FighterAI", "FighterAI", 800)]
 	[InlineData("Frigate", "Frigate", 500)]
@@ -260,6 +266,8 @@ public class MissionRuleTests : MissionTest
 		GameObject e = GameObject.Find(enemy);
 		e.name = name;
 		e.GetComponent<DamageManager>().ApplyDamage(100, player);
+		// a second hit in the same frame finds it dead
+		e.GetComponent<DamageManager>().ApplyDamage(10, player);
 		Do("wait 0.1");
 		Assert.False(e);
 		Assert.Equal(cash, PlayerPrefs.GetInt("cash"));
