@@ -14,7 +14,8 @@ public class velocityMinimizer : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-        GetComponent<Rigidbody>().velocity = GetComponent<Rigidbody>().velocity.normalized;
+        Rigidbody body = GetComponent<Rigidbody>();
+        body.velocity = body.velocity.normalized;
 	}
 
     void off()
